@@ -1,0 +1,9 @@
+using Prism.Events;
+
+namespace ObveVex.Revit.Excel2R.UI.Events
+{
+    /// <summary>
+    /// Published when a spreadsheet file is picked; the payload type is set by the publisher.
+    /// </summary>
+    public class ExcelFileSelected<T> : PubSubEvent<T> { }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+/// <summary>
+/// Interaction logic for GroupingView.xaml
+/// </summary>
+public partial class GroupingView : UserControl
+{
+    /// <summary>
+    /// Panel whose behaviour lies entirely in its XAML and bindings.
+    /// </summary>
+    public GroupingView()
+    {
+        InitializeComponent();
+    }
+}

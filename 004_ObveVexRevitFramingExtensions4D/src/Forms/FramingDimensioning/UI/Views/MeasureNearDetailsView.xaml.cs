@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using ObveVex.Wpf.Styles.Dialogs;
+
+namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+/// <summary>
+/// Interaction logic for MeasureNearDetailsView.xaml
+/// </summary>
+public partial class MeasureNearDetailsView : UserControl
+{
+    /// <summary>
+    /// Details panel whose behaviour lies entirely in its XAML and bindings.
+    /// </summary>
+    public MeasureNearDetailsView()
+    {
+        InitializeComponent();
+    }
+}

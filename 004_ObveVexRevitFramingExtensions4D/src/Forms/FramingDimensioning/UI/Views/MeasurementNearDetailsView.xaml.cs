@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
+
+/// <summary>
+/// Interaction logic for MeasurementNearDetailsView.xaml
+/// </summary>
+public partial class MeasurementNearDetailsView : UserControl
+{
+    /// <summary>
+    /// Panel whose behaviour lies entirely in its XAML and bindings.
+    /// </summary>
+    public MeasurementNearDetailsView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace ObveVex.Revit.SmartTags.Views
+{
+    public partial class TagType : UserControl
+    {
+        public TagType()
+        {
+            // Loads the markup whose x:Class names this class; keep this call in the constructor.
+            InitializeComponent();
+        }
+    }
+}
