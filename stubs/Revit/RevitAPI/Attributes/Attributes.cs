@@ -1,0 +1,40 @@
+// Stand-in for the Revit API (RevitAPI.dll): the command attributes Revit reads from an add-in's commands.
+using System;
+
+namespace Autodesk.Revit.Attributes
+{
+    public enum TransactionMode
+    {
+        Automatic,
+        Manual,
+        ReadOnly
+    }
+
+    public enum JournalingMode
+    {
+        UsingCommandData,
+        NoCommandData
+    }
+
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public class TransactionAttribute : Attribute
+    {
+        public TransactionAttribute(TransactionMode mode)
+        {
+            Mode = mode;
+        }
+
+        public TransactionMode Mode { get; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, Inherited = false)]
+    public class JournalingAttribute : Attribute
+    {
+        public JournalingAttribute(JournalingMode mode)
+        {
+            Mode = mode;
+        }
+
+        public JournalingMode Mode { get; }
+    }
+}

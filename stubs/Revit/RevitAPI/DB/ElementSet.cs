@@ -1,0 +1,28 @@
+// Stand-in for the Revit API (RevitAPI.dll): sets handed to commands.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Autodesk.Revit.DB
+{
+    public class ElementSet : IEnumerable
+    {
+        private readonly List<Element> _items = new List<Element>();
+
+        public int Size => _items.Count;
+
+        public bool IsEmpty => _items.Count == 0;
+
+        public void Insert(Element element) => _items.Add(element);
+
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+
+    public class CategorySet : IEnumerable
+    {
+        private readonly List<object> _items = new List<object>();
+
+        public int Size => _items.Count;
+
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+}
