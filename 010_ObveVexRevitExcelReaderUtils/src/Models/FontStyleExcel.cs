@@ -28,9 +28,14 @@ namespace ObveVex.Revit.ExcelReader.Models
         public string FontName { get; }
 
         /// <summary>
-        /// The family name to give the text type.
+        /// A family name that replaces the sheet's one in the drawing; null keeps the sheet's.
         /// </summary>
-        public string ActualName => FontName;
+        public string AssignedName { get; set; }
+
+        /// <summary>
+        /// The family name the drawing uses: the assigned one, else the sheet's.
+        /// </summary>
+        public string ActualName => string.IsNullOrEmpty(AssignedName) ? FontName : AssignedName;
 
         /// <summary>
         /// Size in points.
@@ -63,24 +68,16 @@ namespace ObveVex.Revit.ExcelReader.Models
         public string ForeColor { get; }
 
         /// <summary>
-        /// What sets the text's size: name, size and style flags, such as "Arial 10 Bold".
+        /// What sets the drawn text's size: the family used, size and style flags, such as
+        /// "Arial 10 Bold".
         /// </summary>
-        public string FontId
-        {
-            get
-            {
-                var id = $"{FontName} {FontSize.ToString(CultureInfo.InvariantCulture)}";
-                if (Bold) id += " " + ExcekReaderConstants.Fstyle_Bold;
-                if (Italic) id += " " + ExcekReaderConstants.Fstyle_Italic;
-                if (Underline) id += " " + ExcekReaderConstants.Fstyle_Underline;
-                return id;
-            }
-        }
+        public string FontId => Describe(ActualName);
 
         /// <summary>
-        /// The whole look, id and colour, such as "Arial 10 Bold FF000000".
+        /// The look in the sheet: family, size, style flags and colour, such as
+        /// "Arial 10 Bold FF000000".
         /// </summary>
-        public string FontCaption => $"{FontId} {ForeColor}";
+        public string FontCaption => $"{Describe(FontName)} {ForeColor}";
 
         /// <summary>
         /// Equal when the captions are.
@@ -96,6 +93,15 @@ namespace ObveVex.Revit.ExcelReader.Models
         public override int GetHashCode()
         {
             return FontCaption.GetHashCode();
+        }
+
+        private string Describe(string name)
+        {
+            var text = $"{name} {FontSize.ToString(CultureInfo.InvariantCulture)}";
+            if (Bold) text += " " + ExcekReaderConstants.Fstyle_Bold;
+            if (Italic) text += " " + ExcekReaderConstants.Fstyle_Italic;
+            if (Underline) text += " " + ExcekReaderConstants.Fstyle_Underline;
+            return text;
         }
     }
 }

@@ -1,49 +1,55 @@
-namespace ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter
+namespace ObveVex.Revit.ExcelReader.Servises
 {
     /// <summary>
-    /// Factors from sheet sizes to drawing sizes. Row heights are in points; column widths are in
-    /// Excel's character units, one unit being the digit width of the default font (Calibri 11:
-    /// 7 px at 96 DPI). Text is measured in points.
+    /// Size conversions between the sheet and the drawing.
     /// </summary>
-    public static class CoefficientsConstants
+    public static partial class ExcelSizeConverter
     {
-        private const double FeetPerPoint = 25.4 / 72 / 304.8;
-        private const double FeetPerPixel = 25.4 / 96 / 304.8;
-        private const double DefaultFontSpacePoints = 2.49;
-
         /// <summary>
-        /// Points per inch.
+        /// Factors from sheet sizes to drawing sizes. Row heights are in points; column widths are in
+        /// Excel's character units, one unit being the digit width of the default font (Calibri 11:
+        /// 7 px at 96 DPI). Text is measured in points.
         /// </summary>
-        public const double koefDPI = 72;
+        public static class CoefficientsConstants
+        {
+            private const double FeetPerPoint = 25.4 / 72 / 304.8;
+            private const double FeetPerPixel = 25.4 / 96 / 304.8;
+            private const double DefaultFontSpacePoints = 2.49;
 
-        /// <summary>
-        /// Row height (points) to measurement units (points).
-        /// </summary>
-        public const double ECellHeightCoef = 1;
+            /// <summary>
+            /// Points per inch.
+            /// </summary>
+            public const double koefDPI = 72;
 
-        /// <summary>
-        /// Measurement units of a height to feet.
-        /// </summary>
-        public const double lengthKoefForOriginH = FeetPerPoint;
+            /// <summary>
+            /// Row height (points) to measurement units (points).
+            /// </summary>
+            public const double ECellHeightCoef = 1;
 
-        /// <summary>
-        /// Column width units to pixels: the default font's digit width.
-        /// </summary>
-        public const double ECellWidthCoef = 7;
+            /// <summary>
+            /// Measurement units of a height to feet.
+            /// </summary>
+            public const double lengthKoefForOriginH = FeetPerPoint;
 
-        /// <summary>
-        /// Pixels of a width to feet.
-        /// </summary>
-        public const double lengthKoefForOriginW = FeetPerPixel;
+            /// <summary>
+            /// Column width units to pixels: the default font's digit width.
+            /// </summary>
+            public const double ECellWidthCoef = 7;
 
-        /// <summary>
-        /// Column width units to points for text measurement (digit width plus the cell's margin).
-        /// </summary>
-        public const double ECellWidthPreviewCoef = 5.5;
+            /// <summary>
+            /// Pixels of a width to feet.
+            /// </summary>
+            public const double lengthKoefForOriginW = FeetPerPixel;
 
-        /// <summary>
-        /// Feet per indent level: three spaces of the default font.
-        /// </summary>
-        public const double indent = 3 * DefaultFontSpacePoints * FeetPerPoint;
+            /// <summary>
+            /// Column width units to points for text measurement (digit width plus the cell's margin).
+            /// </summary>
+            public const double ECellWidthPreviewCoef = 5.5;
+
+            /// <summary>
+            /// Feet per indent level: three spaces of the default font.
+            /// </summary>
+            public const double indent = 3 * DefaultFontSpacePoints * FeetPerPoint;
+        }
     }
 }
