@@ -4,7 +4,7 @@ using ObveVex.ElementExtentions;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.Excel2R.Providers.Conversions;
 using System;
-using ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
+using static ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
 using ObveVex.Utilities;
 using System.Collections.Generic;
 

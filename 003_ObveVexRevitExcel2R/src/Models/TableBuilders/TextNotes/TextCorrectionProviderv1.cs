@@ -4,7 +4,7 @@ using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.Excel2R.Providers.Conversions;
 using Autodesk.Revit.DB;
 using System;
-using ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
+using static ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
 using ObveVex.Utilities;
 using System.Collections.Generic;
 

@@ -2,7 +2,7 @@ using ObveVex.Common.ValueProviders.Interfaces;
 using ObveVex.ElementExtentions;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.Excel2R.Providers.Conversions;
-using ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
+using static ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
 using ObveVex.Utilities;
 using Autodesk.Revit.DB;
 using System;

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Utilities;
-using ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
+using static ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
 
 namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 {

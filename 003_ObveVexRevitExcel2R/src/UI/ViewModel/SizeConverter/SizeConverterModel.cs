@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using Ac.Mui;
 using ObveVex.ElementExtentions;
-using ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
+using static ObveVex.Revit.ExcelReader.Servises.ExcelSizeConverter;
 using ObveVex.Wpf.Extensions.Base;
 
 namespace ObveVex.Revit.Excel2R.UI.ViewModel.SizeConverter
