@@ -67,7 +67,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Fonts
             }
             else
             {
-                var textSizeImper = ExcelReader.Servises.ExcelSizeConverter.TextSizeUtils.MakeSizeImperial(revitSize);
+                var textSizeImper = ExcelReader.Servises.ExcelSizeConverter.TextSizeUtils.MakeSizeImperial(revitSize * 304.8);
                 // This form puts a space before the style part, which itself starts with a space,
                 // so styled names get a double space.
                 E2RName = $"{"E2R"} {textSizeImper} ({oldFontSize.ToString()}pt) {otherName} {fontstyleAsString}";
