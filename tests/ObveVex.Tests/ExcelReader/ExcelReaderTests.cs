@@ -52,6 +52,7 @@ namespace ObveVex.Tests.ExcelReader
             Assert.Equal(8, sheet.GetRowCountFromExcelSheet());
             Assert.Equal(6, sheet.GetColumnCountFromExcelSheet());
             Assert.Equal(85, sheet.GetZoomFromExcelSheet());
+            Assert.Equal(100, _book.Sheets[1].GetZoomFromExcelSheet());
 
             var price = sheet.Cells[2, 2];
             Assert.Equal(1.5, price.Value);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using ObveVex.Revit.ExcelReader;
@@ -67,15 +68,17 @@ namespace ObveVex.Tests.ExcelReader
                 package.Save();
             }
 
-            Sheet = NewSheetsProvider().Provide(FilePath)[0];
+            Sheets = NewSheetsProvider().Provide(FilePath);
         }
 
         public string FilePath { get; }
 
         /// <summary>
-        /// The sheet "First", read through the reader.
+        /// The sheets "First" and "Second", read through the reader.
         /// </summary>
-        public EReaderWsheet Sheet { get; }
+        public List<EReaderWsheet> Sheets { get; }
+
+        public EReaderWsheet Sheet => Sheets[0];
 
         public static EReaderSheetsProvider NewSheetsProvider()
         {

@@ -22,11 +22,12 @@ namespace ObveVex.Revit.ExcelReader.Servises.ExcelDataReader
         }
 
         /// <summary>
-        /// The sheet's zoom in percent.
+        /// The sheet's zoom in percent; 100 when the file sets none.
         /// </summary>
         public static int GetZoomFromExcelSheet(this EReaderWsheet sheet)
         {
-            return sheet.Sheet.View.ZoomScale;
+            var zoom = sheet.Sheet.View.ZoomScale;
+            return zoom > 0 ? zoom : 100;
         }
     }
 }
