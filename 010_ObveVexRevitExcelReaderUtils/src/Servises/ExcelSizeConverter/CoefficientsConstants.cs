@@ -6,9 +6,11 @@ namespace ObveVex.Revit.ExcelReader.Servises
     public static partial class ExcelSizeConverter
     {
         /// <summary>
-        /// Factors from sheet sizes to drawing sizes. Row heights are in points; column widths are in
-        /// Excel's character units, one unit being the digit width of the default font (Calibri 11:
-        /// 7 px at 96 DPI). Text is measured in points.
+        /// Factors from sheet sizes to drawing sizes. Row heights are in points, column widths in
+        /// Excel's character units (one unit is the default font's digit width, Calibri 11: 7 px at
+        /// 96 DPI); text is measured in points. Height ft = pt * ECellHeightCoef *
+        /// lengthKoefForOriginH (pt / 864); width ft = units * ECellWidthCoef * lengthKoefForOriginW
+        /// (px / 1152).
         /// </summary>
         public static class CoefficientsConstants
         {
@@ -42,7 +44,7 @@ namespace ObveVex.Revit.ExcelReader.Servises
             public const double lengthKoefForOriginW = FeetPerPixel;
 
             /// <summary>
-            /// Column width units to points for text measurement (digit width plus the cell's margin).
+            /// Column width units to points for text measurement (about the digit width, 5.25 pt).
             /// </summary>
             public const double ECellWidthPreviewCoef = 5.5;
 
