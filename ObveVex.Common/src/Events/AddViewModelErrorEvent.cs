@@ -1,0 +1,9 @@
+using Prism.Events;
+
+namespace ObveVex.Common.Events
+{
+    /// <summary>Published when a view model records a validation error.</summary>
+    public class AddViewModelErrorEvent : PubSubEvent<ViewModelError>
+    {
+    }
+}
