@@ -1,0 +1,12 @@
+using System;
+
+namespace ObveVex.Preloader
+{
+    /// <summary>
+    /// Marks an assembly whose windows call Preloader.Load before their XAML is loaded.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class PreloadAttribute : Attribute
+    {
+    }
+}
