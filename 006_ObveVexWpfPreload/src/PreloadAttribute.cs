@@ -1,6 +1,6 @@
 using System;
 
-namespace ObveVex.Preloader
+namespace ObveVex.Wpf.Preload
 {
     /// <summary>
     /// Marks an assembly whose windows call Preloader.Load before their XAML is loaded.
