@@ -19,7 +19,7 @@ namespace ObveVex.Wpf.Extensions.Base
         }
 
         /// <summary>Tells whether the window may close now.</summary>
-        public virtual bool CanClose(object parameter)
+        public virtual bool CanClose(object parameter = null)
         {
             return true;
         }
