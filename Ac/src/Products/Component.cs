@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace Ac.Products
+{
+    /// <summary>A component (one program) of a package.</summary>
+    public class Component
+    {
+        internal Component(XElement element)
+        {
+            Definition = new ComponentDefinition((string)element.Attribute("Id"), (string)element.Attribute("Name"));
+            DisplayName = (string)element.Attribute("DisplayName");
+            Parameters = new ParameterCollection(element);
+        }
+
+        public ComponentDefinition Definition { get; }
+
+        public string DisplayName { get; }
+
+        public ParameterCollection Parameters { get; }
+    }
+
+    /// <summary>A component's identity.</summary>
+    public class ComponentDefinition
+    {
+        internal ComponentDefinition(string id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+    }
+
+    /// <summary>The components of a package.</summary>
+    public class ComponentCollection
+    {
+        private readonly List<Component> _components;
+
+        internal ComponentCollection(IEnumerable<Component> components)
+        {
+            _components = components.ToList();
+        }
+
+        public int Count => _components.Count;
+
+        internal IEnumerable<string> Ids => _components.Select(c => c.Definition.Id);
+
+        /// <summary>The component with the id (case ignored), or null.</summary>
+        public Component GetComponent(string id)
+        {
+            return _components.FirstOrDefault(c => string.Equals(c.Definition.Id, id, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+
+    /// <summary>Named text values of a package or component (Parameter elements).</summary>
+    public class ParameterCollection
+    {
+        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+
+        internal ParameterCollection(XElement owner)
+        {
+            foreach (var parameter in owner.Elements("Parameter"))
+            {
+                _values[(string)parameter.Attribute("Name") ?? ""] = (string)parameter.Attribute("Value") ?? "";
+            }
+        }
+
+        /// <summary>The value of the parameter, or null when it is not defined.</summary>
+        public string GetValue(string name)
+        {
+            return name != null && _values.TryGetValue(name, out var value) ? value : null;
+        }
+    }
+}
