@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Drawing;
+using Autodesk.Revit.UI;
+
+namespace ObveVex.Revit.MenuBuilder
+{
+    /// <summary>Something a panel or a drop-down holds.</summary>
+    public abstract class MenuItem
+    {
+    }
+
+    /// <summary>A ribbon panel and what it holds.</summary>
+    public class Panel
+    {
+        public Panel(string id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public List<MenuItem> Items { get; } = new List<MenuItem>();
+    }
+
+    /// <summary>A drop-down button of commands and separators.</summary>
+    public class DropDownButton : MenuItem
+    {
+        public DropDownButton(string id, string name)
+        {
+            Id = id;
+            Name = name;
+        }
+
+        public string Id { get; }
+
+        public string Name { get; }
+
+        public Image LargeImage { get; set; }
+
+        public List<MenuItem> Items { get; } = new List<MenuItem>();
+
+        /// <summary>The ribbon button MenuCreator made for it.</summary>
+        public PulldownButton CreatedButton { get; internal set; }
+    }
+
+    /// <summary>A command button: the class of the assembly it runs.</summary>
+    public class Command : MenuItem
+    {
+        public Command(string id, string text, string assemblyPath, string className, Image image)
+        {
+            Id = id;
+            Text = text;
+            AssemblyPath = assemblyPath;
+            ClassName = className;
+            Image = image;
+        }
+
+        public string Id { get; }
+
+        public string Text { get; }
+
+        public string AssemblyPath { get; }
+
+        public string ClassName { get; }
+
+        public Image Image { get; }
+    }
+
+    /// <summary>A line between commands of a drop-down.</summary>
+    public class Separator : MenuItem
+    {
+    }
+}
