@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace ObveVex.Utilities
+{
+    /// <summary>Collection helpers.</summary>
+    public static class CollectionUtils
+    {
+        public static bool IsNullOrEmptyIList<T>(IList<T> list)
+        {
+            return list == null || list.Count == 0;
+        }
+    }
+}

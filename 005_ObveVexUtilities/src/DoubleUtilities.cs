@@ -1,0 +1,20 @@
+using System;
+
+namespace ObveVex.Utilities
+{
+    /// <summary>Comparisons of doubles with a tolerance.</summary>
+    public static class DoubleUtilities
+    {
+        private const double Tolerance = 1e-9;
+
+        public static bool IsDoublesEqual(double a, double b)
+        {
+            return Math.Abs(a - b) < Tolerance;
+        }
+
+        public static bool IsLessOrEqual(double a, double b)
+        {
+            return a < b || IsDoublesEqual(a, b);
+        }
+    }
+}

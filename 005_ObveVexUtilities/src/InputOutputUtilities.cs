@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+
+namespace ObveVex.Utilities
+{
+    /// <summary>File helpers.</summary>
+    public static class InputOutputUtilities
+    {
+        public static bool FileExists(string path)
+        {
+            return !string.IsNullOrEmpty(path) && File.Exists(path);
+        }
+
+        /// <summary>Local time the file was last written.</summary>
+        public static DateTime GetLastWriteTime(string path)
+        {
+            return File.GetLastWriteTime(path);
+        }
+    }
+}
