@@ -22,7 +22,7 @@ namespace ObveVex.Revit.Excel2R
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(Ac.Mui.Localization.GetString("messageUnableLoadProduct"));
-                LoggingUtility.ExceptionHandlingForms.ExceptionHandler.Show(ex);
+                Ac.Gui.Forms.ExceptionHandler.Show(ex);
                 return false;
             }
         }

@@ -53,7 +53,7 @@ namespace ObveVex.Revit.Excel2R.Config
             catch (Exception)
             {
                 // A failed save only shows a message; the in-memory settings stay as they were.
-                MessageBoxUtilities.ShowMessage1(SelvaRa.Localization.GetString("messageErrorFailesToSaveConfig"), MessageBoxIcon.Error, true, false); 
+                MessageBoxUtilities.ShowMessage1(Ac.Mui.Localization.GetString("messageErrorFailesToSaveConfig"), MessageBoxIcon.Error, true, false); 
             }
         }
     }
