@@ -27,7 +27,7 @@ namespace ObveVex.Utilities.AppDomainUtils
         /// </summary>
         public static void InitAppDomain(string language, string product, string subProduct, string helpAddress)
         {
-            var workFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), product, subProduct);
+            var workFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), product, subProduct);
             Set("Language", language);
             Set("HelpAddress", helpAddress);
             Set("WorkFolder", workFolder);

@@ -1,0 +1,46 @@
+using System.IO;
+using ObveVex.Revit.Extentions.AppVerCheckUtils;
+using Xunit;
+
+namespace ObveVex.Tests.Extentions
+{
+    [Collection(AddInState.Name)]
+    public class VersionCheckTests
+    {
+        private static readonly string Feed = Path.Combine(
+            Path.GetDirectoryName(typeof(VersionCheck).Assembly.Location), "UpdateFeed.xml");
+
+        [Theory]
+        [InlineData(null, 0, 1, 0, false)]
+        [InlineData("1.0.1", 0, 1, 0, true)]
+        [InlineData("1.0.0", 0, 1, 0, false)]
+        [InlineData("2.1.0", 2, 1, 0, true)]
+        [InlineData("1.2.0", 2, 1, 5, false)]
+        public void UpdateOnlyWhenTheFeedNamesANewerBuild(string feedVersion, int minor, int major, int build, bool expected)
+        {
+            if (feedVersion != null)
+            {
+                File.WriteAllText(Feed, $"<Updates><App Id=\"{AddInState.ComponentId}\" Version=\"{feedVersion}\" Url=\"https://example.test/new\" /></Updates>");
+            }
+
+            try
+            {
+                var url = "before";
+                Assert.Equal(expected, VersionCheck.IsUpdateRequiredForCurrentBuild("E2R", ref url, AddInState.ComponentId, minor, major, build));
+                Assert.Equal(expected ? "https://example.test/new" : "before", url);
+            }
+            finally
+            {
+                File.Delete(Feed);
+            }
+        }
+
+        [Theory]
+        [InlineData(1, "Update available")]
+        [InlineData(3, "Update ObveVex Excel2R available")]
+        public void UpdateLabelNamesThePackageOfSeveralComponents(int componentsCount, string expected)
+        {
+            Assert.Equal(expected, VersionCheck.GetUpdateFunctionName(componentsCount, "ObveVex Excel2R"));
+        }
+    }
+}
