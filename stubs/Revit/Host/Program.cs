@@ -12,7 +12,10 @@ namespace RevitHost
 {
     public static class Program
     {
-        /// <summary>Usage: RevitHost.exe path/to/AddIn.addin ["button text"]</summary>
+        /// <summary>
+        /// Usage: RevitHost.exe path/to/AddIn.addin ["button text"]. Exit code 1 when the start-up
+        /// fails or the button is missing.
+        /// </summary>
         [STAThread]
         public static int Main(string[] args)
         {
@@ -31,10 +34,11 @@ namespace RevitHost
 
             var application = (IExternalApplication)Activator.CreateInstance(Assembly.LoadFrom(assemblyPath).GetType(className, true));
             var uiApplication = new UIControlledApplication();
-            Console.WriteLine($"OnStartup: {application.OnStartup(uiApplication)}");
+            var started = application.OnStartup(uiApplication);
+            Console.WriteLine($"OnStartup: {started}");
             PrintRibbon(uiApplication);
 
-            var exitCode = args.Length > 1 ? Press(uiApplication, args[1]) : 0;
+            var exitCode = started != Result.Succeeded ? 1 : args.Length > 1 ? Press(uiApplication, args[1]) : 0;
             application.OnShutdown(uiApplication);
             return exitCode;
         }
