@@ -5,6 +5,7 @@ namespace ObveVex.Utilities
     /// <summary>Collection helpers.</summary>
     public static class CollectionUtils
     {
+        /// <summary>True for a null or empty list.</summary>
         public static bool IsNullOrEmptyIList<T>(IList<T> list)
         {
             return list == null || list.Count == 0;

@@ -6,6 +6,7 @@ namespace ObveVex.Utilities
     /// <summary>File helpers.</summary>
     public static class InputOutputUtilities
     {
+        /// <summary>Whether a file exists at the path (false for no path).</summary>
         public static bool FileExists(string path)
         {
             return !string.IsNullOrEmpty(path) && File.Exists(path);

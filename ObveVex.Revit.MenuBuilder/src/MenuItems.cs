@@ -12,6 +12,7 @@ namespace ObveVex.Revit.MenuBuilder
     /// <summary>A ribbon panel and what it holds.</summary>
     public class Panel
     {
+        /// <summary>A panel with the id and the name shown on the ribbon.</summary>
         public Panel(string id, string name)
         {
             Id = id;
@@ -28,6 +29,7 @@ namespace ObveVex.Revit.MenuBuilder
     /// <summary>A drop-down button of commands and separators.</summary>
     public class DropDownButton : MenuItem
     {
+        /// <summary>A drop-down with the id and the text shown.</summary>
         public DropDownButton(string id, string name)
         {
             Id = id;
@@ -38,6 +40,7 @@ namespace ObveVex.Revit.MenuBuilder
 
         public string Name { get; }
 
+        /// <summary>The button's image.</summary>
         public Image LargeImage { get; set; }
 
         public List<MenuItem> Items { get; } = new List<MenuItem>();
@@ -49,6 +52,7 @@ namespace ObveVex.Revit.MenuBuilder
     /// <summary>A command button: the class of the assembly it runs.</summary>
     public class Command : MenuItem
     {
+        /// <summary>A command running the class of the assembly, shown with the text and image.</summary>
         public Command(string id, string text, string assemblyPath, string className, Image image)
         {
             Id = id;

@@ -11,11 +11,13 @@ namespace ObveVex.Utilities.Comparers
     {
         private readonly StringComparison _comparison;
 
+        /// <summary>Compares text runs ignoring case or not.</summary>
         public AlphanumComparatorFast(bool ignoreCase)
         {
             _comparison = ignoreCase ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
         }
 
+        /// <summary>Compares the texts (ToString) of the items.</summary>
         public int Compare(T x, T y)
         {
             var a = x?.ToString() ?? "";

@@ -42,11 +42,13 @@ namespace ObveVex.Revit.Extentions.Utilities
             Refresh(true);
         }
 
+        /// <summary>Whether the window is shown.</summary>
         public static bool IsShown()
         {
             return _form != null && _form.Visible;
         }
 
+        /// <summary>Sets the first line (what is being done).</summary>
         public static void SetStatus(string status)
         {
             if (IsShown())
@@ -56,6 +58,7 @@ namespace ObveVex.Revit.Extentions.Utilities
             }
         }
 
+        /// <summary>Sets the second line (the step).</summary>
         public static void SetComment(string comment, bool refresh = true)
         {
             if (IsShown())
@@ -77,6 +80,7 @@ namespace ObveVex.Revit.Extentions.Utilities
             }
         }
 
+        /// <summary>Counts one more done.</summary>
         public static void IncrementProgressCounter(bool refresh = true)
         {
             if (IsShown())

@@ -11,6 +11,7 @@ namespace ObveVex.CommonControls.About
     /// </summary>
     public class FormAbout : Form
     {
+        /// <summary>Makes the box for the component of the package.</summary>
         public FormAbout(InstalledPackageBase installedPackage, Package package, string componentId, string aboutText)
         {
             var component = package.Components.GetComponent(componentId);

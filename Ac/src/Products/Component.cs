@@ -15,10 +15,13 @@ namespace Ac.Products
             Parameters = new ParameterCollection(element);
         }
 
+        /// <summary>Identity of the component.</summary>
         public ComponentDefinition Definition { get; }
 
+        /// <summary>The name users see.</summary>
         public string DisplayName { get; }
 
+        /// <summary>The component's parameters.</summary>
         public ParameterCollection Parameters { get; }
     }
 
@@ -31,8 +34,10 @@ namespace Ac.Products
             Name = name;
         }
 
+        /// <summary>The component id (a GUID).</summary>
         public string Id { get; }
 
+        /// <summary>The component's internal name.</summary>
         public string Name { get; }
     }
 
@@ -46,6 +51,7 @@ namespace Ac.Products
             _components = components.ToList();
         }
 
+        /// <summary>How many components the package has.</summary>
         public int Count => _components.Count;
 
         internal IEnumerable<string> Ids => _components.Select(c => c.Definition.Id);

@@ -18,6 +18,7 @@ namespace Ac.Products
         /// <summary>The package id with the installed version.</summary>
         public string Id { get; }
 
+        /// <summary>The components installed with it.</summary>
         public InstalledComponentCollection InstalledComponents { get; }
     }
 
@@ -29,6 +30,7 @@ namespace Ac.Products
             Id = id;
         }
 
+        /// <summary>The component id.</summary>
         public string Id { get; }
     }
 

@@ -28,14 +28,19 @@ namespace Ac.Products
         /// <summary>Identity and major version.</summary>
         public PackageDefinition Definition { get; }
 
+        /// <summary>Minor version.</summary>
         public int VersionMinor { get; }
 
+        /// <summary>Build number.</summary>
         public int VersionBuild { get; }
 
+        /// <summary>The product name users see.</summary>
         public string DisplayName { get; }
 
+        /// <summary>The package's parameters.</summary>
         public ParameterCollection Parameters { get; }
 
+        /// <summary>The package's components.</summary>
         public ComponentCollection Components { get; }
 
         /// <summary>
@@ -75,8 +80,10 @@ namespace Ac.Products
             VersionMajor = versionMajor;
         }
 
+        /// <summary>The package id (a GUID).</summary>
         public string Id { get; }
 
+        /// <summary>Major version.</summary>
         public int VersionMajor { get; }
     }
 }
