@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -61,13 +60,7 @@ namespace Ac.Products
                 return null;
             }
 
-            var root = XDocument.Load(path).Root;
-            if (root == null || root.Name != "Package")
-            {
-                throw new InvalidDataException(path);
-            }
-
-            return new Package(root);
+            return new Package(XDocument.Load(path).Root);
         }
     }
 
