@@ -2,7 +2,7 @@ using System.Resources;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows;
-using ObveVex.Preloader;
+using ObveVex.Wpf.Preload;
 
 
 // Allgemeine Informationen über eine Assembly werden über die folgenden 

@@ -89,6 +89,7 @@ namespace ObveVex.Revit.Excel2R.Menu
                 helpGroup.Definition.Text = Ac.Mui.Localization.GetString("labelHelp", "Help");
                 helpGroup.MenuItems.Add(helpButton);
 	            helpGroup.MenuItems.Add(aboutUsButton);
+                menu.MenuGroups.Add(helpGroup);
 
 
             return menu;

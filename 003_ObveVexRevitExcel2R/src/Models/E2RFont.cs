@@ -10,7 +10,7 @@ namespace ObveVex.Revit.Excel2R.Models
         /// <summary>
         /// Shows a localized "create new" caption while no Revit text type is assigned.
         /// </summary>
-        public string NameInRevit => FontElement?.Name ?? (SelvaRa.Localization.GetString("combo_CreateNew"));
+        public string NameInRevit => FontElement?.Name ?? (Ac.Mui.Localization.GetString("combo_CreateNew"));
         public ElementId FontElementId { get; set; }
         public TextNoteType FontElement { get; set; }
         public E2RFontRevitSizeInfo RevitSizeInfo { get; set; }

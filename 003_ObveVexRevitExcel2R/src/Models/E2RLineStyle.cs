@@ -15,7 +15,7 @@ namespace ObveVex.Revit.Excel2R.Models
         /// <summary>
         /// Shows a localized "create new line" caption while no Revit style is assigned.
         /// </summary>
-        public string NameInRevit => StyleElement?.Name ?? (SelvaRa.Localization.GetString("combo_CreateNewLine"));
+        public string NameInRevit => StyleElement?.Name ?? (Ac.Mui.Localization.GetString("combo_CreateNewLine"));
         public ElementId StyleElementId { get; set; }
         public Element StyleElement { get; set; }
         public List<string> RevitPatterns { get; set;}

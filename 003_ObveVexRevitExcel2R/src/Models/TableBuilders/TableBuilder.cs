@@ -4,7 +4,6 @@ using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.Excel2R.Persistance;
 using ObveVex.Revit.Extentions.Utilities;
 using ObveVex.Utilities;
-using ObveVex.Utilities.Extensions;
 using System;
 using System.Collections.Generic;
 using ObveVex.Utilities.AppDomainUtils;
@@ -50,7 +49,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders
             {
                 ProgressUtilities.ShowProgress(ConfigAppDomain.GetComponentDisplayName(), true, true);
                 // The sheet-name status is set only when this method opened the progress window.
-                ProgressUtilities.SetStatus(string.Format(SelvaRa.Localization.GetString("messageDrawingExcelSheet"), tableDrawSettings.SheetInfo.Sheet.Name));
+                ProgressUtilities.SetStatus(string.Format(Ac.Mui.Localization.GetString("messageDrawingExcelSheet"), tableDrawSettings.SheetInfo.Sheet.Name));
             }
             // Forces view scale 1 before drawing, so placed sizes match model units one to one.
             tableDrawSettings.V.V.Scale = 1;

@@ -51,7 +51,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableUpdaters
                     ProgressUtilities.ShowProgress(ConfigAppDomain.GetComponentDisplayName(), true, true);
                 }
 
-                ProgressUtilities.SetComment(SelvaRa.Localization.GetString("messageAlteringExcelFile"), false);
+                ProgressUtilities.SetComment(Ac.Mui.Localization.GetString("messageAlteringExcelFile"), false);
                 var sheet = _sheetProvider.Provide(new FileAndSheetName()
                 {
                     FilePath = item.Settings.ExcelFileName,
@@ -59,11 +59,11 @@ namespace ObveVex.Revit.Excel2R.Models.TableUpdaters
                 });
                 if (sheet != null)
                 {
-                    ProgressUtilities.SetComment(SelvaRa.Localization.GetString("messageExtractingSheetInformation"), false);
+                    ProgressUtilities.SetComment(Ac.Mui.Localization.GetString("messageExtractingSheetInformation"), false);
                     var sheetInfo = _sheetInfoProvider.Provide(sheet);
                     if (sheetInfo != null)
                     {
-                        ProgressUtilities.SetComment(SelvaRa.Localization.GetString("messagePreparingSheetStyles"), false);
+                        ProgressUtilities.SetComment(Ac.Mui.Localization.GetString("messagePreparingSheetStyles"), false);
                         // Styles are computed against the view's stored settings so previous
                         // mappings carry over.
                         var stylesMapping = _stylesMapInfoProviderForUpdate.Provide(new StylesMappingCalculationInfo() { SheetInfos = new List<ESheetInfo> { sheetInfo }, V = item });

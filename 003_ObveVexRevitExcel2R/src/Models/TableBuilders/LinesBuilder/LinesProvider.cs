@@ -2,7 +2,6 @@ using ObveVex.Common.CustomExceptions;
 using ObveVex.Common.ValueProviders.Interfaces;
 using ObveVex.ElementExtentions;
 using Autodesk.Revit.DB;
-using Ac.Mui.Extentions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,6 @@ using ObveVex.Geometry.Extensions;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using Ac.Mui;
 
-using ObveVex.Revit.Excel2R.Providers.ColorProviders;
 
 using ObveVex.Revit.ExcelReader.Style;
 

@@ -7,7 +7,6 @@ using Autodesk.Revit.DB;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.ExcelReader.Style;
 using ObveVex.Revit.ExcelReader.Models;
-using ObveVex.Revit.Excel2R.Services;
 using ObveVex.Revit.Extentions.Utilities;
 
 using ObveVex.Revit.ExcelReader.Servises;
