@@ -50,6 +50,19 @@ namespace Autodesk.Revit.UI
         }
 
         public Document Document { get; }
+
+        public View ActiveView => Document.ActiveView;
+
+        /// <summary>Makes the view the document's active view.</summary>
+        public void RequestViewChange(View view)
+        {
+            if (view == null || Document.GetElement(view.Id) != view)
+            {
+                throw new System.ArgumentException("The view does not belong to the document.", nameof(view));
+            }
+
+            Document.ActiveView = view;
+        }
     }
 
     /// <summary>What Revit hands an add-in at start-up: the ribbon is made through it.</summary>

@@ -1,0 +1,170 @@
+// Stand-in for the Revit API (RevitAPI.dll): text notes and their types. A note's bounding box is worked out
+// from its text, its type's size and border offset, its width, alignment and rotation.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public enum HorizontalTextAlignment
+    {
+        Left,
+        Center,
+        Right
+    }
+
+    public class TextNoteOptions
+    {
+        public TextNoteOptions()
+        {
+        }
+
+        public TextNoteOptions(ElementId typeId)
+        {
+            TypeId = typeId;
+        }
+
+        public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+
+        public HorizontalTextAlignment HorizontalAlignment { get; set; }
+
+        /// <summary>Rotation in radians, counterclockwise about the insertion point.</summary>
+        public double Rotation { get; set; }
+
+        public bool KeepRotatedTextReadable { get; set; }
+    }
+
+    public class TextNoteType : ElementType
+    {
+        internal TextNoteType()
+        {
+        }
+    }
+
+    public class TextNote : Element
+    {
+        /// <summary>Width of an average character and height of a line, as parts of the text size.</summary>
+        internal const double CharacterWidthFactor = 0.6;
+        internal const double LineHeightFactor = 1.5;
+
+        private readonly ElementId _typeId;
+        private readonly HorizontalTextAlignment _alignment;
+        private readonly double _rotation;
+        private XYZ _coord;
+        private double? _width;
+
+        private TextNote(ElementId typeId, XYZ coord, string text, TextNoteOptions options)
+        {
+            _typeId = typeId;
+            _coord = coord;
+            Text = text;
+            _alignment = options.HorizontalAlignment;
+            _rotation = options.Rotation;
+        }
+
+        public static TextNote Create(Document document, ElementId viewId, XYZ position, string text, TextNoteOptions options)
+        {
+            if (!(document.GetElement(viewId) is View))
+            {
+                throw new ArgumentException("The id is not a view of the document.", nameof(viewId));
+            }
+
+            if (!(document.GetElement(options?.TypeId) is TextNoteType))
+            {
+                throw new ArgumentException("The options name no text note type.", nameof(options));
+            }
+
+            if (string.IsNullOrEmpty(text))
+            {
+                throw new ArgumentException("The text is empty.", nameof(text));
+            }
+
+            var note = new TextNote(options.TypeId, position, text, options) { OwnerViewId = viewId };
+            return document.Add(note);
+        }
+
+        public string Text { get; }
+
+        public TextNoteType TextNoteType => Document?.GetElement(_typeId) as TextNoteType;
+
+        /// <summary>The insertion point: the top of the text, at its left, centre or right by alignment.</summary>
+        public XYZ Coord
+        {
+            get => _coord;
+            set
+            {
+                var old = _coord;
+                Changing(() => _coord = old);
+                _coord = value;
+            }
+        }
+
+        /// <summary>The width of the text area; a note whose width was never set is as wide as its longest line.</summary>
+        public double Width
+        {
+            get => _width ?? Lines(null).Max(l => l.Length) * CharacterWidth;
+            set
+            {
+                if (value <= 0)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(value));
+                }
+
+                var old = _width;
+                Changing(() => _width = old);
+                _width = value;
+            }
+        }
+
+        private double TextSize => TextNoteType?.get_Parameter(BuiltInParameter.TEXT_SIZE)?.AsDouble() ?? 0;
+
+        private double CharacterWidth => TextSize * CharacterWidthFactor;
+
+        public override BoundingBoxXYZ get_BoundingBox(View view)
+        {
+            var offset = TextNoteType?.get_Parameter(BuiltInParameter.LEADER_OFFSET_SHEET)?.AsDouble() ?? 0;
+            var width = Width;
+            var height = Lines(_width).Count * TextSize * LineHeightFactor;
+            var left = _alignment == HorizontalTextAlignment.Left ? 0 : _alignment == HorizontalTextAlignment.Center ? -width / 2 : -width;
+            var corners = new[]
+            {
+                new[] { left - offset, offset },
+                new[] { left + width + offset, offset },
+                new[] { left - offset, -height - offset },
+                new[] { left + width + offset, -height - offset }
+            };
+            var cos = Math.Cos(_rotation);
+            var sin = Math.Sin(_rotation);
+            var xs = corners.Select(c => _coord.X + c[0] * cos - c[1] * sin).ToList();
+            var ys = corners.Select(c => _coord.Y + c[0] * sin + c[1] * cos).ToList();
+            return new BoundingBoxXYZ { Min = new XYZ(xs.Min(), ys.Min(), _coord.Z), Max = new XYZ(xs.Max(), ys.Max(), _coord.Z) };
+        }
+
+        /// <summary>The text's lines: its paragraphs, each wrapped by words to the width when one is given.</summary>
+        private List<string> Lines(double? width)
+        {
+            var lines = new List<string>();
+            var perLine = width.HasValue && CharacterWidth > 0 ? Math.Max(1, (int)(width.Value / CharacterWidth)) : int.MaxValue;
+            foreach (var paragraph in Text.Replace("\r\n", "\n").Split('\n', '\r'))
+            {
+                var line = "";
+                foreach (var word in paragraph.Split(' '))
+                {
+                    if (line.Length > 0 && line.Length + 1 + word.Length > perLine)
+                    {
+                        lines.Add(line);
+                        line = word;
+                    }
+                    else
+                    {
+                        line = line.Length > 0 ? line + " " + word : word;
+                    }
+                }
+
+                lines.Add(line);
+            }
+
+            return lines;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in for the Revit API (RevitAPI.dll): elements drawn from a curve (detail lines).
+using System;
+
+namespace Autodesk.Revit.DB
+{
+    public class CurveElement : Element
+    {
+        private Element _lineStyle;
+
+        internal CurveElement(Curve curve)
+        {
+            GeometryCurve = curve;
+        }
+
+        public Curve GeometryCurve { get; }
+
+        /// <summary>The graphics style the curve is drawn with.</summary>
+        public Element LineStyle
+        {
+            get => _lineStyle;
+            set
+            {
+                if (!(value is GraphicsStyle))
+                {
+                    throw new ArgumentException("A line style is a graphics style.", nameof(value));
+                }
+
+                var old = _lineStyle;
+                Changing(() => _lineStyle = old);
+                _lineStyle = value;
+            }
+        }
+    }
+
+    public class DetailCurve : CurveElement
+    {
+        internal DetailCurve(Curve curve) : base(curve)
+        {
+        }
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for the Revit API (RevitAPI.dll): filters a document's elements by class, type-ness and owner view.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class FilteredElementCollector : IEnumerable<Element>
+    {
+        private IEnumerable<Element> _elements;
+
+        public FilteredElementCollector(Document document)
+        {
+            _elements = document.Elements.OrderBy(e => e.Id).ToList();
+        }
+
+        /// <summary>Keeps elements of the class or of classes derived from it.</summary>
+        public FilteredElementCollector OfClass(Type type)
+        {
+            _elements = _elements.Where(type.IsInstanceOfType);
+            return this;
+        }
+
+        public FilteredElementCollector WhereElementIsElementType()
+        {
+            _elements = _elements.Where(e => e is ElementType);
+            return this;
+        }
+
+        public FilteredElementCollector WhereElementIsNotElementType()
+        {
+            _elements = _elements.Where(e => !(e is ElementType));
+            return this;
+        }
+
+        public FilteredElementCollector OwnedByView(ElementId viewId)
+        {
+            _elements = _elements.Where(e => e.OwnerViewId == viewId);
+            return this;
+        }
+
+        public IList<Element> ToElements() => _elements.ToList();
+
+        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
+
+        public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

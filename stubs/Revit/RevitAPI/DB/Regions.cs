@@ -1,0 +1,145 @@
+// Stand-in for the Revit API (RevitAPI.dll): filled regions, their types and fill patterns.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public enum FillPatternTarget
+    {
+        Drafting,
+        Model
+    }
+
+    public enum FillPatternHostOrientation
+    {
+        ToView,
+        ToHost
+    }
+
+    public class FillPattern
+    {
+        public FillPattern(string name, FillPatternTarget target, FillPatternHostOrientation orientation)
+        {
+            Name = name;
+            Target = target;
+            HostOrientation = orientation;
+        }
+
+        public string Name { get; }
+
+        public FillPatternTarget Target { get; }
+
+        public FillPatternHostOrientation HostOrientation { get; }
+
+        /// <summary>A pattern without hatch grids is a solid fill; the stand-in's patterns have no grids.</summary>
+        public bool IsSolidFill => true;
+    }
+
+    public class FillPatternElement : Element
+    {
+        private readonly FillPattern _pattern;
+
+        private FillPatternElement(FillPattern pattern)
+        {
+            _pattern = pattern;
+            Name = pattern.Name;
+        }
+
+        public static FillPatternElement Create(Document document, FillPattern fillPattern)
+        {
+            if (document.Elements.OfType<FillPatternElement>().Any(p => p.Name == fillPattern.Name && p._pattern.Target == fillPattern.Target))
+            {
+                throw new ArgumentException("A fill pattern of that name and target exists.", nameof(fillPattern));
+            }
+
+            return document.Add(new FillPatternElement(fillPattern));
+        }
+
+        public FillPattern GetFillPattern() => _pattern;
+    }
+
+    public class FilledRegionType : ElementType
+    {
+        private Color _foregroundPatternColor = new Color(0, 0, 0);
+        private Color _backgroundPatternColor = new Color(255, 255, 255);
+        private ElementId _foregroundPatternId = ElementId.InvalidElementId;
+        private ElementId _backgroundPatternId = ElementId.InvalidElementId;
+
+        internal FilledRegionType()
+        {
+        }
+
+        public Color ForegroundPatternColor
+        {
+            get => _foregroundPatternColor;
+            set
+            {
+                var old = _foregroundPatternColor;
+                Changing(() => _foregroundPatternColor = old);
+                _foregroundPatternColor = value;
+            }
+        }
+
+        public Color BackgroundPatternColor
+        {
+            get => _backgroundPatternColor;
+            set
+            {
+                var old = _backgroundPatternColor;
+                Changing(() => _backgroundPatternColor = old);
+                _backgroundPatternColor = value;
+            }
+        }
+
+        public ElementId ForegroundPatternId
+        {
+            get => _foregroundPatternId;
+            set
+            {
+                var old = _foregroundPatternId;
+                Changing(() => _foregroundPatternId = old);
+                _foregroundPatternId = value;
+            }
+        }
+
+        public ElementId BackgroundPatternId
+        {
+            get => _backgroundPatternId;
+            set
+            {
+                var old = _backgroundPatternId;
+                Changing(() => _backgroundPatternId = old);
+                _backgroundPatternId = value;
+            }
+        }
+    }
+
+    public class FilledRegion : Element
+    {
+        private readonly ElementId _typeId;
+        private readonly List<CurveLoop> _boundaries;
+
+        private FilledRegion(ElementId typeId, IEnumerable<CurveLoop> boundaries)
+        {
+            _typeId = typeId;
+            _boundaries = boundaries.ToList();
+        }
+
+        /// <summary>Makes a region in a view, bounded by closed curve loops.</summary>
+        public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
+        {
+            if (!(document.GetElement(typeId) is FilledRegionType) || !(document.GetElement(viewId) is View))
+            {
+                throw new ArgumentException("The type is not a filled region type or the view is not a view.");
+            }
+
+            if (boundaries == null || boundaries.Count == 0 || boundaries.Any(b => !b.IsClosed))
+            {
+                throw new ArgumentException("The boundaries must be closed curve loops.", nameof(boundaries));
+            }
+
+            return document.Add(new FilledRegion(typeId, boundaries) { OwnerViewId = viewId });
+        }
+    }
+}

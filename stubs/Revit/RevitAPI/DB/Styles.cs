@@ -1,0 +1,176 @@
+// Stand-in for the Revit API (RevitAPI.dll): categories with their line-style subcategories, graphics styles,
+// line patterns and colours.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public enum BuiltInCategory
+    {
+        OST_Lines = -2000051
+    }
+
+    public enum GraphicsStyleType
+    {
+        Projection,
+        Cut
+    }
+
+    public class Color
+    {
+        public Color(byte red, byte green, byte blue)
+        {
+            Red = red;
+            Green = green;
+            Blue = blue;
+        }
+
+        public byte Red { get; }
+
+        public byte Green { get; }
+
+        public byte Blue { get; }
+    }
+
+    public class Settings
+    {
+        internal Settings(Document document)
+        {
+            Categories = new Categories(document);
+        }
+
+        public Categories Categories { get; }
+    }
+
+    public class Categories
+    {
+        private readonly Document _document;
+        private readonly Dictionary<BuiltInCategory, Category> _categories = new Dictionary<BuiltInCategory, Category>();
+
+        internal Categories(Document document)
+        {
+            _document = document;
+        }
+
+        public Category this[BuiltInCategory categoryId] => _categories.TryGetValue(categoryId, out var category) ? category : null;
+
+        /// <summary>Adds a subcategory, with its projection graphics style, to a category.</summary>
+        public Category NewSubcategory(Category parentCategory, string name)
+        {
+            if (string.IsNullOrEmpty(name) || parentCategory.SubCategories.Any(c => c.Name == name))
+            {
+                throw new ArgumentException("The name is empty or already used by a subcategory.", nameof(name));
+            }
+
+            var subcategory = new Category(_document, name);
+            parentCategory.AddSubcategory(subcategory);
+            _document.Add(subcategory.Style);
+            return subcategory;
+        }
+
+        internal Category AddBuiltIn(BuiltInCategory categoryId, string name)
+        {
+            return _categories[categoryId] = new Category(_document, name);
+        }
+    }
+
+    public class Category
+    {
+        private readonly Document _document;
+        private readonly List<Category> _subcategories = new List<Category>();
+        private Color _lineColor = new Color(0, 0, 0);
+        private int _lineWeight = 1;
+        private ElementId _linePatternId = ElementId.InvalidElementId;
+
+        internal Category(Document document, string name)
+        {
+            _document = document;
+            Name = name;
+            Style = new GraphicsStyle { Name = name };
+        }
+
+        public string Name { get; }
+
+        public Color LineColor
+        {
+            get => _lineColor;
+            set
+            {
+                var old = _lineColor;
+                _document.Record(() => _lineColor = old);
+                _lineColor = value;
+            }
+        }
+
+        public CategoryNameMap SubCategories => new CategoryNameMap(_subcategories);
+
+        internal GraphicsStyle Style { get; }
+
+        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
+        {
+            return graphicsStyleType == GraphicsStyleType.Projection ? Style : null;
+        }
+
+        public void SetLineWeight(int lineWeight, GraphicsStyleType graphicsStyleType)
+        {
+            if (lineWeight < 1 || lineWeight > 16)
+            {
+                throw new ArgumentOutOfRangeException(nameof(lineWeight));
+            }
+
+            var old = _lineWeight;
+            _document.Record(() => _lineWeight = old);
+            _lineWeight = lineWeight;
+        }
+
+        public void SetLinePatternId(ElementId linePatternId, GraphicsStyleType graphicsStyleType)
+        {
+            var old = _linePatternId;
+            _document.Record(() => _linePatternId = old);
+            _linePatternId = linePatternId;
+        }
+
+        internal void AddSubcategory(Category subcategory)
+        {
+            _document.Record(() => _subcategories.Remove(subcategory));
+            _subcategories.Add(subcategory);
+        }
+    }
+
+    /// <summary>The subcategories of a category.</summary>
+    public class CategoryNameMap : IEnumerable<Category>
+    {
+        private readonly List<Category> _categories;
+
+        internal CategoryNameMap(IEnumerable<Category> categories)
+        {
+            _categories = categories.ToList();
+        }
+
+        public IEnumerator<Category> GetEnumerator() => _categories.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>How elements of a category are drawn; a line style is the graphics style of a subcategory of Lines.</summary>
+    public class GraphicsStyle : Element
+    {
+        internal GraphicsStyle()
+        {
+        }
+    }
+
+    public class LinePatternElement : Element
+    {
+        internal LinePatternElement()
+        {
+        }
+
+        public static LinePatternElement GetLinePatternElementByName(Document document, string name)
+        {
+            return document.Elements.OfType<LinePatternElement>().FirstOrDefault(p => p.Name == name);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for the Revit API (RevitAPI.dll): unit systems and format options, as values.
+namespace Autodesk.Revit.DB
+{
+    public enum DisplayUnit
+    {
+        IMPERIAL,
+        METRIC
+    }
+
+    public enum UnitSystem
+    {
+        Imperial,
+        Metric
+    }
+
+    /// <summary>An identifier of a unit, spec or symbol.</summary>
+    public class ForgeTypeId
+    {
+        public ForgeTypeId(string typeId)
+        {
+            TypeId = typeId;
+        }
+
+        public string TypeId { get; }
+    }
+
+    public static class UnitTypeId
+    {
+        public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
+    }
+
+    public class Units
+    {
+        public Units(UnitSystem unitSystem)
+        {
+            UnitSystem = unitSystem;
+        }
+
+        internal UnitSystem UnitSystem { get; }
+    }
+
+    public class FormatOptions
+    {
+        private readonly ForgeTypeId _unitTypeId;
+
+        public FormatOptions(ForgeTypeId unitTypeId)
+        {
+            _unitTypeId = unitTypeId;
+        }
+
+        /// <summary>The rounding step of displayed values.</summary>
+        public double Accuracy { get; set; } = 1;
+    }
+}

@@ -1,0 +1,85 @@
+// Stand-in for the Revit API (RevitAPI.dll): views and view family types.
+using System;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public enum ViewType
+    {
+        Undefined,
+        FloorPlan,
+        DraftingView,
+        Legend
+    }
+
+    public enum ViewFamily
+    {
+        Invalid,
+        FloorPlan,
+        Drafting,
+        Legend
+    }
+
+    public class View : Element
+    {
+        private int _scale = 100;
+
+        internal View(ViewType viewType)
+        {
+            ViewType = viewType;
+        }
+
+        public ViewType ViewType { get; }
+
+        /// <summary>The view scale: 100 means 1:100.</summary>
+        public int Scale
+        {
+            get => _scale;
+            set
+            {
+                if (value < 1)
+                {
+                    throw new ArgumentOutOfRangeException(nameof(value));
+                }
+
+                var old = _scale;
+                Changing(() => _scale = old);
+                _scale = value;
+            }
+        }
+    }
+
+    public class ViewDrafting : View
+    {
+        private ViewDrafting() : base(ViewType.DraftingView)
+        {
+        }
+
+        /// <summary>Makes a drafting view named "Drafting N" (the first N not yet used by a view).</summary>
+        public static ViewDrafting Create(Document document, ElementId viewFamilyTypeId)
+        {
+            if (!(document.GetElement(viewFamilyTypeId) is ViewFamilyType type) || type.ViewFamily != ViewFamily.Drafting)
+            {
+                throw new ArgumentException("The type is not a drafting view family type.", nameof(viewFamilyTypeId));
+            }
+
+            var number = 1;
+            while (document.Elements.OfType<View>().Any(v => v.Name == "Drafting " + number))
+            {
+                number++;
+            }
+
+            return document.Add(new ViewDrafting { Name = "Drafting " + number });
+        }
+    }
+
+    public class ViewFamilyType : ElementType
+    {
+        internal ViewFamilyType(ViewFamily viewFamily)
+        {
+            ViewFamily = viewFamily;
+        }
+
+        public ViewFamily ViewFamily { get; }
+    }
+}

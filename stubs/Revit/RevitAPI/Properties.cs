@@ -1,0 +1,4 @@
+// Stand-in for the Revit API (RevitAPI.dll): RevitAPIUI sets the active view of a document, as Revit's UI does.
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("RevitAPIUI")]

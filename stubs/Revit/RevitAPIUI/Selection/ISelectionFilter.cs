@@ -1,0 +1,10 @@
+// Stand-in for the Revit API (RevitAPIUI.dll): the filter a user's pick of elements goes through.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public interface ISelectionFilter
+    {
+        bool AllowElement(Element elem);
+    }
+}
