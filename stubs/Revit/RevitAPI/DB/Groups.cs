@@ -1,0 +1,18 @@
+// Stand-in for the Revit API (RevitAPI.dll): groups of elements and their types. The add-in only looks for
+// and deletes groups (older tables were grouped); nothing in it makes one.
+namespace Autodesk.Revit.DB
+{
+    public class Group : Element
+    {
+        internal Group()
+        {
+        }
+    }
+
+    public class GroupType : ElementType
+    {
+        internal GroupType()
+        {
+        }
+    }
+}
