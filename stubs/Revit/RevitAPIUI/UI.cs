@@ -51,8 +51,6 @@ namespace Autodesk.Revit.UI
 
         public Document Document { get; }
 
-        public View ActiveView => Document.ActiveView;
-
         /// <summary>Makes the view the document's active view.</summary>
         public void RequestViewChange(View view)
         {

@@ -95,10 +95,11 @@ namespace ObveVex.Tests.ElementExtentions
         }
 
         /// <summary>
-        /// New text types get their values in the parameters' own storage types.
+        /// New text types get their sizes as given, whatever number type the caller passes; an element
+        /// without the parameter is left alone.
         /// </summary>
         [Fact]
-        public void SetParameterValueStoresInTheParameterType()
+        public void SetParameterValueStoresNumbersInTheParameterType()
         {
             var document = new Document();
             using (var transaction = new Transaction(document))
@@ -107,12 +108,11 @@ namespace ObveVex.Tests.ElementExtentions
                 var type = (TextNoteType)TextNoteUtils.CollectAllFonts(document)[0].Duplicate("E2R");
 
                 Assert.True(type.SetParameterValue(BuiltInParameter.TEXT_SIZE, 1));
-                Assert.True(type.SetParameterValue(BuiltInParameter.TEXT_BACKGROUND, 1));
-                Assert.True(type.SetParameterValue(BuiltInParameter.TEXT_FONT, "Calibri"));
+                Assert.True(type.SetParameterValue(BuiltInParameter.LEADER_OFFSET_SHEET, 0.01f));
+                Assert.False(new NewDraftingViewProvider().Provide(document).SetParameterValue(BuiltInParameter.TEXT_SIZE, 1));
 
                 Assert.Equal(1.0, type.GetParameterValueAsDoubleNotNullable(BuiltInParameter.TEXT_SIZE));
-                Assert.Equal(1, type.get_Parameter(BuiltInParameter.TEXT_BACKGROUND).AsInteger());
-                Assert.Equal("Calibri", type.get_Parameter(BuiltInParameter.TEXT_FONT).AsString());
+                Assert.Equal(0.02, type.LeaderOffsetSheet2x(), 6);
             }
         }
     }

@@ -83,7 +83,7 @@ namespace Autodesk.Revit.DB
             return document.Add(note);
         }
 
-        public string Text { get; }
+        internal string Text { get; }
 
         public TextNoteType TextNoteType => Document?.GetElement(_typeId) as TextNoteType;
 

@@ -3,7 +3,6 @@ namespace Autodesk.Revit.DB
 {
     public enum BuiltInParameter
     {
-        INVALID = -1,
         /// <summary>"Text Size", in feet.</summary>
         TEXT_SIZE,
         /// <summary>"Text Font", a font name.</summary>

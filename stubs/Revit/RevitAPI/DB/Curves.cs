@@ -12,7 +12,7 @@ namespace Autodesk.Revit.DB
             GeometryCurve = curve;
         }
 
-        public Curve GeometryCurve { get; }
+        internal Curve GeometryCurve { get; }
 
         /// <summary>The graphics style the curve is drawn with.</summary>
         public Element LineStyle

@@ -32,7 +32,7 @@ namespace Autodesk.Revit.DB
             Guid = guid;
         }
 
-        public Guid Guid { get; }
+        internal Guid Guid { get; }
 
         public bool Equals(FailureDefinitionId other) => !(other is null) && other.Guid == Guid;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Revit API (RevitAPI.dll): filters a document's elements by class, type-ness and owner view.
+// Stand-in for the Revit API (RevitAPI.dll): filters a document's elements by class, element types and owner view.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,21 +28,11 @@ namespace Autodesk.Revit.DB
             return this;
         }
 
-        public FilteredElementCollector WhereElementIsNotElementType()
-        {
-            _elements = _elements.Where(e => !(e is ElementType));
-            return this;
-        }
-
         public FilteredElementCollector OwnedByView(ElementId viewId)
         {
             _elements = _elements.Where(e => e.OwnerViewId == viewId);
             return this;
         }
-
-        public IList<Element> ToElements() => _elements.ToList();
-
-        public ICollection<ElementId> ToElementIds() => _elements.Select(e => e.Id).ToList();
 
         public IEnumerator<Element> GetEnumerator() => _elements.GetEnumerator();
 

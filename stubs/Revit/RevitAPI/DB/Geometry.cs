@@ -1,6 +1,5 @@
 // Stand-in for the Revit API (RevitAPI.dll): points, lines, curve loops and boxes, answered from their inputs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -52,7 +51,7 @@ namespace Autodesk.Revit.DB
 
     public abstract class Curve
     {
-        public bool IsBound { get; protected set; } = true;
+        internal bool IsBound { get; private protected set; } = true;
 
         public abstract XYZ GetEndPoint(int index);
 
@@ -131,7 +130,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>Curves joined end to start.</summary>
-    public class CurveLoop : IEnumerable<Curve>
+    public class CurveLoop
     {
         private readonly List<Curve> _curves = new List<Curve>();
 
@@ -153,9 +152,5 @@ namespace Autodesk.Revit.DB
 
         internal bool IsClosed => _curves.Count > 0
             && _curves[_curves.Count - 1].GetEndPoint(1).DistanceTo(_curves[0].GetEndPoint(0)) <= Line.ShortCurveTolerance;
-
-        public IEnumerator<Curve> GetEnumerator() => _curves.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -19,18 +19,18 @@ namespace Autodesk.Revit.DB
 
     public class FillPattern
     {
+        private readonly FillPatternHostOrientation _orientation;
+
         public FillPattern(string name, FillPatternTarget target, FillPatternHostOrientation orientation)
         {
             Name = name;
             Target = target;
-            HostOrientation = orientation;
+            _orientation = orientation;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         public FillPatternTarget Target { get; }
-
-        public FillPatternHostOrientation HostOrientation { get; }
 
         /// <summary>A pattern without hatch grids is a solid fill; the stand-in's patterns have no grids.</summary>
         public bool IsSolidFill => true;

@@ -91,7 +91,7 @@ namespace Autodesk.Revit.DB
             Style = new GraphicsStyle { Name = name };
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         public Color LineColor
         {

@@ -80,8 +80,6 @@ namespace Autodesk.Revit.DB
             return _status = TransactionStatus.RolledBack;
         }
 
-        public TransactionStatus GetStatus() => _status;
-
         public void Dispose()
         {
             if (_status == TransactionStatus.Started)

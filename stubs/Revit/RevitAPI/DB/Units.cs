@@ -16,12 +16,12 @@ namespace Autodesk.Revit.DB
     /// <summary>An identifier of a unit, spec or symbol.</summary>
     public class ForgeTypeId
     {
+        private readonly string _typeId;
+
         public ForgeTypeId(string typeId)
         {
-            TypeId = typeId;
+            _typeId = typeId;
         }
-
-        public string TypeId { get; }
     }
 
     public static class UnitTypeId

@@ -115,9 +115,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             _fields = fields;
         }
 
-        public Guid GUID { get; }
+        internal Guid GUID { get; }
 
-        public string SchemaName { get; }
+        internal string SchemaName { get; }
 
         /// <summary>The schema registered under the GUID in this session, or null.</summary>
         public static Schema Lookup(Guid guid)
@@ -157,9 +157,9 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             ValueType = valueType;
         }
 
-        public string FieldName { get; }
+        internal string FieldName { get; }
 
-        public Schema Schema { get; internal set; }
+        internal Schema Schema { get; set; }
 
         internal Type KeyType { get; }
 
@@ -173,7 +173,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     {
         private readonly Dictionary<string, object> _values;
 
-        public Entity()
+        internal Entity()
         {
         }
 
@@ -189,7 +189,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
             _values = new Dictionary<string, object>(other._values);
         }
 
-        public Schema Schema { get; }
+        internal Schema Schema { get; }
 
         public bool IsValid() => Schema != null;
 
