@@ -27,8 +27,14 @@ namespace ObveVex.ElementExtentions
             }
         }
 
+        /// <summary>
+        /// The document worked on.
+        /// </summary>
         public Document Doc { get; }
 
+        /// <summary>
+        /// The document as the user interface shows it.
+        /// </summary>
         public UIDocument ActiveUiDocument { get; }
 
         /// <summary>

@@ -8,11 +8,17 @@ namespace ObveVex.ElementExtentions
     /// </summary>
     public static class ElementExtentionMethods
     {
+        /// <summary>
+        /// The view's name.
+        /// </summary>
         public static string GetViewName(this View view)
         {
             return view.Name;
         }
 
+        /// <summary>
+        /// Renames the view.
+        /// </summary>
         public static void SetViewName(this View view, string name)
         {
             view.Name = name;
@@ -78,6 +84,9 @@ namespace ObveVex.ElementExtentions
             filledRegionType.BackgroundPatternColor = color;
         }
 
+        /// <summary>
+        /// Sets the colour of the pattern drawn over the background.
+        /// </summary>
         public static void SetForegroundColor(this FilledRegionType filledRegionType, Color color)
         {
             filledRegionType.ForegroundPatternColor = color;

@@ -9,6 +9,9 @@ namespace ObveVex.ElementUtils.StorageClasses
     /// </summary>
     public class ElementIdAndGuid
     {
+        /// <summary>
+        /// The element's id number.
+        /// </summary>
         public long Id { get; set; }
 
         /// <summary>
@@ -16,6 +19,9 @@ namespace ObveVex.ElementUtils.StorageClasses
         /// </summary>
         public string Guid { get; set; }
 
+        /// <summary>
+        /// The ids and unique ids of the elements.
+        /// </summary>
         public static List<ElementIdAndGuid> ConvertList(IEnumerable<Element> elements)
         {
             return elements.Select(e => new ElementIdAndGuid { Id = e.Id.Value, Guid = e.UniqueId }).ToList();

@@ -3,6 +3,7 @@ using System;
 
 namespace Autodesk.Revit.UI
 {
+    /// <summary>The button a task dialog was closed with.</summary>
     public enum TaskDialogResult
     {
         None,
@@ -11,6 +12,7 @@ namespace Autodesk.Revit.UI
         Close
     }
 
+    /// <summary>Revit's message dialog.</summary>
     public class TaskDialog
     {
         /// <summary>Prints the title and text; the stand-in has no window, so the dialog closes at once.</summary>

@@ -12,11 +12,15 @@ namespace ObveVex.BimCore.Services.ElementProviders
     {
         private readonly IValueProvider<Document, List<Element>> _elementsProvider;
 
+        /// <summary>
+        /// Takes the provider (and filter) the elements come from.
+        /// </summary>
         public ElementProviderWithCast(IValueProvider<Document, List<Element>> elementsProvider)
         {
             _elementsProvider = elementsProvider;
         }
 
+        /// <inheritdoc />
         public List<T> Provide(Document item)
         {
             return _elementsProvider.Provide(item).OfType<T>().ToList();

@@ -13,11 +13,15 @@ namespace ObveVex.BimCore.Services.ElementProviders
     {
         private readonly Type _type;
 
+        /// <summary>
+        /// Takes the class of the elements.
+        /// </summary>
         public ElementsProviderOfType(Type type)
         {
             _type = type;
         }
 
+        /// <inheritdoc />
         public List<Element> Provide(Document item)
         {
             return new FilteredElementCollector(item).OfClass(_type).ToList();

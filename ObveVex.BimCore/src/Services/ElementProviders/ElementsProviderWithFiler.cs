@@ -13,12 +13,16 @@ namespace ObveVex.BimCore.Services.ElementProviders
         private readonly IValueProvider<Document, List<Element>> _elementsProvider;
         private readonly IFilter<Element> _filter;
 
+        /// <summary>
+        /// Takes the provider (and filter) the elements come from.
+        /// </summary>
         public ElementsProviderWithFiler(IValueProvider<Document, List<Element>> elementsProvider, IFilter<Element> filter)
         {
             _elementsProvider = elementsProvider;
             _filter = filter;
         }
 
+        /// <inheritdoc />
         public List<Element> Provide(Document item)
         {
             _filter.Reset();

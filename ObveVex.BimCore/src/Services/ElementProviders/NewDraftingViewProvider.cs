@@ -9,6 +9,7 @@ namespace ObveVex.BimCore.Services.ElementProviders
     /// </summary>
     public class NewDraftingViewProvider : IValueProvider<Document, View>
     {
+        /// <inheritdoc />
         public View Provide(Document item)
         {
             var type = new FilteredElementCollector(item).OfClass(typeof(ViewFamilyType)).Cast<ViewFamilyType>()

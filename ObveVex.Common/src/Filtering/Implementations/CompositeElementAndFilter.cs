@@ -9,8 +9,10 @@ namespace ObveVex.Common.Filtering.Implementations
     /// </summary>
     public class CompositeElementAndFilter<T> : IMultiCompositionFilter<T>
     {
+        /// <inheritdoc />
         public string Name { get; set; } = "All of";
 
+        /// <inheritdoc />
         public string Guid { get; set; } = "5E0B7F5C-2A8D-4C1B-9C43-7A1E2F3D4B60";
 
         /// <summary>
@@ -18,11 +20,13 @@ namespace ObveVex.Common.Filtering.Implementations
         /// </summary>
         public List<IFilter<T>> Filters { get; } = new List<IFilter<T>>();
 
+        /// <inheritdoc />
         public bool Belongs(T item)
         {
             return Filters.All(f => f.Belongs(item));
         }
 
+        /// <inheritdoc />
         public void Reset()
         {
             Filters.ForEach(f => f.Reset());

@@ -5,6 +5,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.Creation
 {
+    /// <summary>Makes elements in a document.</summary>
     public class Document
     {
         private readonly Autodesk.Revit.DB.Document _document;

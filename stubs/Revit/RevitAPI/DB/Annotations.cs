@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Where a note's text sits against its insertion point.</summary>
     public enum HorizontalTextAlignment
     {
         Left,
@@ -13,6 +14,7 @@ namespace Autodesk.Revit.DB
         Right
     }
 
+    /// <summary>Type, alignment and rotation of a note to make.</summary>
     public class TextNoteOptions
     {
         public TextNoteOptions()
@@ -34,6 +36,7 @@ namespace Autodesk.Revit.DB
         public bool KeepRotatedTextReadable { get; set; }
     }
 
+    /// <summary>A text type: size, font, border offset, background and style parameters.</summary>
     public class TextNoteType : ElementType
     {
         internal TextNoteType()
@@ -41,6 +44,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A text note in a view.</summary>
     public class TextNote : Element
     {
         /// <summary>Width of an average character and height of a line, as parts of the text size.</summary>

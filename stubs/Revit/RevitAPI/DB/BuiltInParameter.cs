@@ -1,6 +1,7 @@
 // Stand-in for the Revit API (RevitAPI.dll): ids of the built-in parameters the add-in reads and sets.
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Ids of built-in parameters.</summary>
     public enum BuiltInParameter
     {
         /// <summary>"Text Size", in feet.</summary>

@@ -3,6 +3,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>An element drawn along a curve.</summary>
     public class CurveElement : Element
     {
         private Element _lineStyle;
@@ -32,6 +33,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A curve drawn in one view (a detail line).</summary>
     public class DetailCurve : CurveElement
     {
         internal DetailCurve(Curve curve) : base(curve)

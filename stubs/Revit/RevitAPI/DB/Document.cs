@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>A project: its elements by id, settings and active view.</summary>
     public class Document
     {
         private readonly Dictionary<ElementId, Element> _elements = new Dictionary<ElementId, Element>();

@@ -7,6 +7,7 @@ using Autodesk.Revit.DB.ExtensibleStorage;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Anything a document holds.</summary>
     public class Element
     {
         private Dictionary<BuiltInParameter, Parameter> _parameters = new Dictionary<BuiltInParameter, Parameter>();
@@ -113,6 +114,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>The kind of value a parameter holds.</summary>
     public enum StorageType
     {
         None,

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>What a failures preprocessor decides.</summary>
     public enum FailureProcessingResult
     {
         Continue,
@@ -13,6 +14,7 @@ namespace Autodesk.Revit.DB
         ProceedWithRollBack
     }
 
+    /// <summary>Ways of resolving a failure.</summary>
     public enum FailureResolutionType
     {
         Invalid,
@@ -20,11 +22,13 @@ namespace Autodesk.Revit.DB
         DeleteElements
     }
 
+    /// <summary>Looks at a transaction's failures before they are shown.</summary>
     public interface IFailuresPreprocessor
     {
         FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor);
     }
 
+    /// <summary>Identifies a kind of failure.</summary>
     public class FailureDefinitionId : IEquatable<FailureDefinitionId>
     {
         public FailureDefinitionId(Guid guid)
@@ -45,14 +49,17 @@ namespace Autodesk.Revit.DB
         public static bool operator !=(FailureDefinitionId a, FailureDefinitionId b) => !(a == b);
     }
 
+    /// <summary>Ids of Revit's own failures.</summary>
     public static class BuiltInFailures
     {
+        /// <summary>Failures of families and types.</summary>
         public static class FamilyFailures
         {
             public static FailureDefinitionId CannotMakeTypeCB { get; } = new FailureDefinitionId(new Guid("5c3c8a4b-8b7e-4d76-9a3e-8f1f4c1a2d01"));
         }
     }
 
+    /// <summary>One failure of a transaction.</summary>
     public class FailureMessageAccessor
     {
         private readonly FailureDefinitionId _failureDefinitionId;

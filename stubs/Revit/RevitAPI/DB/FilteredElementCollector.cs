@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>A document's elements, in id order, narrowed by filters.</summary>
     public class FilteredElementCollector : IEnumerable<Element>
     {
         private IEnumerable<Element> _elements;

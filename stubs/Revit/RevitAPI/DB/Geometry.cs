@@ -5,6 +5,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>A point or vector, in feet.</summary>
     public class XYZ
     {
         public XYZ(double x, double y, double z)
@@ -42,6 +43,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A box given by its lowest and highest corners.</summary>
     public class BoundingBoxXYZ
     {
         public XYZ Min { get; set; }
@@ -49,6 +51,7 @@ namespace Autodesk.Revit.DB
         public XYZ Max { get; set; }
     }
 
+    /// <summary>A curve, bound between two end points or endless.</summary>
     public abstract class Curve
     {
         internal bool IsBound { get; private protected set; } = true;
@@ -67,6 +70,7 @@ namespace Autodesk.Revit.DB
         public abstract double Distance(XYZ point);
     }
 
+    /// <summary>A straight line.</summary>
     public class Line : Curve
     {
         /// <summary>Revit's short curve tolerance in feet: shorter lines cannot be made.</summary>

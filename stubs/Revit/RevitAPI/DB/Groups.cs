@@ -2,6 +2,7 @@
 // and deletes groups (older tables were grouped); nothing in it makes one.
 namespace Autodesk.Revit.DB
 {
+    /// <summary>A group of elements.</summary>
     public class Group : Element
     {
         internal Group()
@@ -9,6 +10,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>The type of groups.</summary>
     public class GroupType : ElementType
     {
         internal GroupType()

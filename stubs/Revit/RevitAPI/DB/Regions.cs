@@ -5,18 +5,21 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Whether a fill pattern is for drafting or for model surfaces.</summary>
     public enum FillPatternTarget
     {
         Drafting,
         Model
     }
 
+    /// <summary>How a fill pattern is aligned.</summary>
     public enum FillPatternHostOrientation
     {
         ToView,
         ToHost
     }
 
+    /// <summary>A fill pattern's definition.</summary>
     public class FillPattern
     {
         private readonly FillPatternHostOrientation _orientation;
@@ -36,6 +39,7 @@ namespace Autodesk.Revit.DB
         public bool IsSolidFill => true;
     }
 
+    /// <summary>A fill pattern kept in a document.</summary>
     public class FillPatternElement : Element
     {
         private readonly FillPattern _pattern;
@@ -59,6 +63,7 @@ namespace Autodesk.Revit.DB
         public FillPattern GetFillPattern() => _pattern;
     }
 
+    /// <summary>How filled regions are filled: a background and a foreground pattern, each with a colour.</summary>
     public class FilledRegionType : ElementType
     {
         private Color _foregroundPatternColor = new Color(0, 0, 0);
@@ -115,6 +120,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A filled area in a view.</summary>
     public class FilledRegion : Element
     {
         private readonly ElementId _typeId;

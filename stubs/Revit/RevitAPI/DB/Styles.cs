@@ -7,17 +7,20 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Ids of built-in categories.</summary>
     public enum BuiltInCategory
     {
         OST_Lines = -2000051
     }
 
+    /// <summary>Projection or cut graphics.</summary>
     public enum GraphicsStyleType
     {
         Projection,
         Cut
     }
 
+    /// <summary>A red, green and blue colour.</summary>
     public class Color
     {
         public Color(byte red, byte green, byte blue)
@@ -34,6 +37,7 @@ namespace Autodesk.Revit.DB
         public byte Blue { get; }
     }
 
+    /// <summary>A document's settings.</summary>
     public class Settings
     {
         internal Settings(Document document)
@@ -44,6 +48,7 @@ namespace Autodesk.Revit.DB
         public Categories Categories { get; }
     }
 
+    /// <summary>A document's categories.</summary>
     public class Categories
     {
         private readonly Document _document;
@@ -76,6 +81,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A category or subcategory with its line graphics.</summary>
     public class Category
     {
         private readonly Document _document;
@@ -162,6 +168,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A line pattern kept in a document.</summary>
     public class LinePatternElement : Element
     {
         internal LinePatternElement()

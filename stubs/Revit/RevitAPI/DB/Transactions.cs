@@ -4,6 +4,7 @@ using System;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Where a transaction, sub-transaction or group stands.</summary>
     public enum TransactionStatus
     {
         Uninitialized,
@@ -12,6 +13,7 @@ namespace Autodesk.Revit.DB
         Committed
     }
 
+    /// <summary>The unit of change of a document: changes need one open.</summary>
     public class Transaction : IDisposable
     {
         private readonly Document _document;
@@ -52,6 +54,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A part of an open transaction that can be undone on its own.</summary>
     public class SubTransaction : IDisposable
     {
         private readonly Document _document;
@@ -89,6 +92,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>Transactions kept or undone together.</summary>
     public class TransactionGroup : IDisposable
     {
         private readonly Document _document;

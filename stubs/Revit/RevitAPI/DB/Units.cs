@@ -1,12 +1,14 @@
 // Stand-in for the Revit API (RevitAPI.dll): unit systems and format options, as values.
 namespace Autodesk.Revit.DB
 {
+    /// <summary>The unit system a document shows.</summary>
     public enum DisplayUnit
     {
         IMPERIAL,
         METRIC
     }
 
+    /// <summary>Imperial or metric.</summary>
     public enum UnitSystem
     {
         Imperial,
@@ -24,11 +26,13 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>Ids of units.</summary>
     public static class UnitTypeId
     {
         public static ForgeTypeId Millimeters { get; } = new ForgeTypeId("autodesk.unit.unit:millimeters-1.0.1");
     }
 
+    /// <summary>Display settings of values.</summary>
     public class Units
     {
         public Units(UnitSystem unitSystem)
@@ -39,6 +43,7 @@ namespace Autodesk.Revit.DB
         internal UnitSystem UnitSystem { get; }
     }
 
+    /// <summary>How values of one unit are shown.</summary>
     public class FormatOptions
     {
         private readonly ForgeTypeId _unitTypeId;

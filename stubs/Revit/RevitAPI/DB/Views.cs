@@ -4,6 +4,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
+    /// <summary>Kinds of views.</summary>
     public enum ViewType
     {
         Undefined,
@@ -12,6 +13,7 @@ namespace Autodesk.Revit.DB
         Legend
     }
 
+    /// <summary>Families of view types.</summary>
     public enum ViewFamily
     {
         Invalid,
@@ -20,6 +22,7 @@ namespace Autodesk.Revit.DB
         Legend
     }
 
+    /// <summary>A view of the project.</summary>
     public class View : Element
     {
         private int _scale = 100;
@@ -49,6 +52,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A drafting view: drawn details not tied to the model.</summary>
     public class ViewDrafting : View
     {
         private ViewDrafting() : base(ViewType.DraftingView)
@@ -73,6 +77,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A type of views of one family.</summary>
     public class ViewFamilyType : ElementType
     {
         internal ViewFamilyType(ViewFamily viewFamily)

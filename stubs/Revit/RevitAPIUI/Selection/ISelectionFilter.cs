@@ -3,6 +3,7 @@ using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI.Selection
 {
+    /// <summary>Decides which elements a user may pick.</summary>
     public interface ISelectionFilter
     {
         bool AllowElement(Element elem);

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
+    /// <summary>Who may read or write a schema's entities.</summary>
     public enum AccessLevel
     {
         Public,
@@ -14,6 +15,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         Application
     }
 
+    /// <summary>Defines a schema (access and documentation are kept on the builder only).</summary>
     public class SchemaBuilder
     {
         private readonly Guid _guid;
@@ -79,6 +81,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
     }
 
+    /// <summary>Defines a field of a schema.</summary>
     public class FieldBuilder
     {
         private string _documentation;
@@ -103,6 +106,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         }
     }
 
+    /// <summary>The layout of data kept on elements, known by its GUID.</summary>
     public class Schema
     {
         private static readonly Dictionary<Guid, Schema> Registered = new Dictionary<Guid, Schema>();
