@@ -32,7 +32,7 @@ namespace Autodesk.Revit.DB
 
         public View ActiveView { get; internal set; }
 
-        public DisplayUnit DisplayUnitSystem { get; internal set; } = DisplayUnit.METRIC;
+        public DisplayUnit DisplayUnitSystem { get; } = DisplayUnit.METRIC;
 
         public Element GetElement(ElementId id)
         {
