@@ -6,7 +6,7 @@ namespace ObveVex.Utilities
     public static class CollectionUtils
     {
         /// <summary>True for a null or empty list.</summary>
-        public static bool IsNullOrEmptyIList<T>(IList<T> list)
+        public static bool IsNullOrEmptyIList<T>(this IList<T> list)
         {
             return list == null || list.Count == 0;
         }

@@ -8,7 +8,7 @@ namespace ObveVex.Utilities
         private const double Tolerance = 1e-9;
 
         /// <summary>Equal within the tolerance.</summary>
-        public static bool IsDoublesEqual(double a, double b)
+        public static bool IsDoublesEqual(this double a, double b)
         {
             return Math.Abs(a - b) < Tolerance;
         }

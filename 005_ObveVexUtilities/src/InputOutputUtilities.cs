@@ -13,7 +13,7 @@ namespace ObveVex.Utilities
         }
 
         /// <summary>Local time the file was last written.</summary>
-        public static DateTime GetLastWriteTime(string path)
+        public static DateTime GetLastWriteTime(this string path)
         {
             return File.GetLastWriteTime(path);
         }

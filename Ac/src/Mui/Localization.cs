@@ -11,12 +11,14 @@ namespace Ac.Mui
 {
     /// <summary>
     /// Localized texts. Each assembly ships its texts as embedded resources whose name ends with
-    /// "Strings.resources"; a lookup searches the resources of the assembly that asks.
+    /// "Strings.resources"; a lookup searches the resources of the assembly that asks. The
+    /// resources are read straight from the assembly (not through ResourceManager, which reads
+    /// every assembly attribute and so fails on ones whose assemblies can't load, as WPF's under Mono).
     /// </summary>
     public static class Localization
     {
-        private static readonly ConcurrentDictionary<Assembly, ResourceManager[]> _managers =
-            new ConcurrentDictionary<Assembly, ResourceManager[]>();
+        private static readonly ConcurrentDictionary<Assembly, ResourceSet[]> _resourceSets =
+            new ConcurrentDictionary<Assembly, ResourceSet[]>();
 
         private static CultureInfo _culture;
 
@@ -57,10 +59,9 @@ namespace Ac.Mui
                 return defaultValue;
             }
 
-            var culture = _culture ?? Thread.CurrentThread.CurrentUICulture;
-            foreach (var manager in _managers.GetOrAdd(assembly, CreateManagers))
+            foreach (var resourceSet in _resourceSets.GetOrAdd(assembly, CreateResourceSets))
             {
-                var text = manager.GetString(key, culture);
+                var text = resourceSet.GetString(key);
                 if (text != null)
                 {
                     return text;
@@ -94,12 +95,11 @@ namespace Ac.Mui
             _culture = null;
         }
 
-        private static ResourceManager[] CreateManagers(Assembly assembly)
+        private static ResourceSet[] CreateResourceSets(Assembly assembly)
         {
-            const string suffix = ".resources";
             return assembly.GetManifestResourceNames()
-                .Where(n => n.EndsWith("Strings" + suffix))
-                .Select(n => new ResourceManager(n.Substring(0, n.Length - suffix.Length), assembly))
+                .Where(n => n.EndsWith("Strings.resources"))
+                .Select(n => new ResourceSet(assembly.GetManifestResourceStream(n)))
                 .ToArray();
         }
     }

@@ -4,7 +4,6 @@ using ObveVex.ElementUtils;
 using ObveVex.Revit.Excel2R;
 using ObveVex.Revit.Excel2R.Models;
 using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
-using ObveVex.Revit.Excel2R.Servises.Builders;
 using ObveVex.Utilities;
 using Autodesk.Revit.DB;
 using System.Collections.Generic;

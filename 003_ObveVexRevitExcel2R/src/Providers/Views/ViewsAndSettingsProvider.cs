@@ -1,5 +1,4 @@
 using ObveVex.Common.ValueProviders.Interfaces;
-using ObveVex.Repository.Data.Providers;
 using Autodesk.Revit.DB;
 using System.Collections.Generic;
 using ObveVex.Revit.Excel2R.Models;

@@ -24,6 +24,8 @@ namespace Autodesk.Revit.DB
         {
             _typeId = typeId;
         }
+
+        public string TypeId => _typeId;
     }
 
     /// <summary>Ids of units.</summary>
@@ -55,5 +57,22 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The rounding step of displayed values.</summary>
         public double Accuracy { get; set; } = 1;
+
+        public ForgeTypeId GetUnitTypeId() => _unitTypeId;
+    }
+
+    /// <summary>Conversions between Revit's internal units (feet) and display units.</summary>
+    public static class UnitUtils
+    {
+        /// <summary>Converts a length in feet to the unit; only millimetres are known here.</summary>
+        public static double ConvertFromInternalUnits(double value, ForgeTypeId unitTypeId)
+        {
+            if (unitTypeId?.TypeId != UnitTypeId.Millimeters.TypeId)
+            {
+                throw new System.ArgumentException("The stand-in converts to millimetres only.", nameof(unitTypeId));
+            }
+
+            return value * 304.8;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using ObveVex.Common.CustomExceptions;
 using ObveVex.Common.ValueProviders.Interfaces;
 using ObveVex.ElementExtentions;
 using Autodesk.Revit.DB;

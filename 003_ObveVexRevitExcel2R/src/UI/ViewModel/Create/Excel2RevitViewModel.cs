@@ -12,7 +12,6 @@ using ObveVex.Revit.Excel2R.Models.TableBuilders;
 using ObveVex.Revit.Excel2R.Models.TableBuilders.FillRegionsBuilder;
 using ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder;
 using ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes;
-using ObveVex.Revit.Excel2R.ModelTransactions;
 using ObveVex.Revit.Extentions.Utilities;
 using ObveVex.Revit.Excel2R.Providers.Conversions;
 using ObveVex.Revit.Excel2R.Providers.Fonts;
@@ -26,14 +25,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using ObveVex.Revit.Excel2R.Models.BooleanValueProvider;
 using ObveVex.Utilities;
 using ObveVex.BimCore.Services.ElementProviders;
 using ObveVex.Revit.Excel2R.UI.ViewModel.Create;
 using ObveVex.Wpf.Extensions.Base;
-using ObveVex.Wpf.Extensions.Windows;
 using Prism.Events;
 using Window = System.Windows.Window;
+using Localization = Ac.Mui.Localization;
+using AppDomainUtils = ObveVex.Utilities.AppDomainUtils;
 
 namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
 {

@@ -9,7 +9,6 @@ using ObveVex.Revit.Excel2R.UI.ViewModel.SizeConverter;
 using ObveVex.Revit.Excel2R.UI.ViewModel.StylesMapping;
 using ObveVex.Revit.Excel2R.UI.Views.SizeConverter;
 using ObveVex.Revit.Excel2R.UI.Views.StylesMapping;
-using ObveVex.Revit.Excel2R.ValueProvider.Create;
 using ObveVex.Revit.ExcelReader.Models;
 using ObveVex.Revit.ExcelReader.Style;
 using Autodesk.Revit.DB;
@@ -30,6 +29,7 @@ using ObveVex.Common.UI;
 using PrismEvt = Prism.Events;
 using ObveVex.Common.Events;
 using ObveVex.Revit.Excel2R.UI.ValidationRules;
+using Localization = Ac.Mui.Localization;
 
 namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
 {

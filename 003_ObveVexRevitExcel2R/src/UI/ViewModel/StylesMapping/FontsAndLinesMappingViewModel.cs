@@ -1,9 +1,7 @@
 namespace ObveVex.Revit.Excel2R.UI.ViewModel.StylesMapping
 {
     #region _using_
-    using ObveVex.BimCore.Providers.ElementProviders;
     using ObveVex.CommonControls.UI.DialogService;
-    using ObveVex.CommonControls.UI.DialogService.Providers;
     using ObveVex.ElementExtentions;
     using ObveVex.Revit.Excel2R.Commands;
     using ObveVex.Revit.Excel2R.Models;
@@ -15,7 +13,6 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.StylesMapping
     using ObveVex.Revit.Excel2R.UI.Views.SizeConverter;
     using ObveVex.Utilities;
     using ObveVex.Wpf.Extensions.Base;
-    using ObveVex.Wpf.Styles.Validation;
     using Autodesk.Revit.DB;
     using Prism.Events;
     using System.Collections.Generic;

@@ -4,7 +4,6 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
     using ObveVex.BimCore.Services.ElementProviders;
     using ObveVex.CollectionExtensions;
     using ObveVex.CommonControls.UI.DialogService;
-    using ObveVex.CommonControls.UI.DialogService.Providers;
     using ObveVex.ElementExtentions;
     using ObveVex.ElementUtils;
     using ObveVex.Revit.Excel2R.Models;
@@ -14,16 +13,12 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
     using ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder;
     using ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes;
     using ObveVex.Revit.Excel2R.Models.TableUpdaters;
-    using ObveVex.Revit.Excel2R.Providers.ComponentsRenovators;
     using ObveVex.Revit.Excel2R.Providers.Conversions;
     using ObveVex.Revit.Excel2R.Providers.Fonts;
     using ObveVex.Revit.Excel2R.Providers.LineStyles;
     using ObveVex.Revit.Excel2R.Providers.StylesMapping;
-    using ObveVex.Revit.Excel2R.Providers.Updates;
     using ObveVex.Revit.Excel2R.Providers.Views;
-    using ObveVex.Revit.Excel2R.UI.Commands;
     using ObveVex.Revit.Excel2R.UI.Events;
-    using ObveVex.Revit.Excel2R.UI.Update;
     using ObveVex.Revit.Excel2R.UI.Views;
     using ObveVex.Revit.ExcelReader.DataAccess;
     using ObveVex.Revit.ExcelReader.DataAccess.Readers;
@@ -41,7 +36,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
     using ObveVex.Revit.Excel2R.Commands;
     using ObveVex.Common.ValueProviders.Interfaces;
     using ObveVex.Utilities;
-    using CurrentComponent = Utils.CurrentComponent;
+    using AppDomainUtils = ObveVex.Utilities.AppDomainUtils;
     #endregion 
     /// <summary>
     /// Lists the tables already placed as drafting or legend views and lets the user refresh
