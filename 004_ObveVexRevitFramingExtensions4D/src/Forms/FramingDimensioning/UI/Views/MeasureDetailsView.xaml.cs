@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ObveVex.Wpf.Styles.Dialogs;
 
 namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
 

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using ObveVex.Wpf.Styles.Dialogs;
 
 namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views;
 
