@@ -2,3 +2,6 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("RevitAPIUI")]
+
+// Tests hand a failures preprocessor the failures a commit would raise.
+[assembly: InternalsVisibleTo("ObveVex.Tests")]

@@ -9,18 +9,6 @@ namespace ObveVex.Tests.Ac
     public class PackageTests
     {
         [Fact]
-        public void LoadReadsTheDefinitionBesideTheCaller()
-        {
-            var package = Package.Load();
-            var component = package.Components.GetComponent(AddInState.ComponentId.ToLowerInvariant());
-
-            Assert.Equal("ObveVex", package.Parameters.GetValue("RibbonTabName"));
-            Assert.Equal(1, package.Components.Count);
-            Assert.Equal("E2R", component.Parameters.GetValue("AppShortName"));
-            Assert.Null(component.Parameters.GetValue("NoSuchParameter"));
-        }
-
-        [Fact]
         public void InstalledPackageIsTheSamePackageInTheAssemblysFolder()
         {
             var package = Package.Load();

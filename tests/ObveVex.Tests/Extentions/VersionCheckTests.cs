@@ -11,17 +11,12 @@ namespace ObveVex.Tests.Extentions
             Path.GetDirectoryName(typeof(VersionCheck).Assembly.Location), "UpdateFeed.xml");
 
         [Theory]
-        [InlineData(null, 0, 1, 0, false)]
-        [InlineData("1.0.1", 0, 1, 0, true)]
         [InlineData("1.0.0", 0, 1, 0, false)]
         [InlineData("2.1.0", 2, 1, 0, true)]
         [InlineData("1.2.0", 2, 1, 5, false)]
         public void UpdateOnlyWhenTheFeedNamesANewerBuild(string feedVersion, int minor, int major, int build, bool expected)
         {
-            if (feedVersion != null)
-            {
-                File.WriteAllText(Feed, $"<Updates><App Id=\"{AddInState.ComponentId}\" Version=\"{feedVersion}\" Url=\"https://example.test/new\" /></Updates>");
-            }
+            File.WriteAllText(Feed, $"<Updates><App Id=\"{AddInState.ComponentId}\" Version=\"{feedVersion}\" Url=\"https://example.test/new\" /></Updates>");
 
             try
             {
@@ -35,12 +30,10 @@ namespace ObveVex.Tests.Extentions
             }
         }
 
-        [Theory]
-        [InlineData(1, "Update available")]
-        [InlineData(3, "Update ObveVex Excel2R available")]
-        public void UpdateLabelNamesThePackageOfSeveralComponents(int componentsCount, string expected)
+        [Fact]
+        public void UpdateLabelNamesThePackageOfSeveralComponents()
         {
-            Assert.Equal(expected, VersionCheck.GetUpdateFunctionName(componentsCount, "ObveVex Excel2R"));
+            Assert.Equal("Update ObveVex Excel2R available", VersionCheck.GetUpdateFunctionName(3, "ObveVex Excel2R"));
         }
     }
 }

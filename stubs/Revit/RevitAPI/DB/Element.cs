@@ -114,6 +114,11 @@ namespace Autodesk.Revit.DB
         }
     }
 
+    /// <summary>A type of a loadable family.</summary>
+    public class FamilySymbol : ElementType
+    {
+    }
+
     /// <summary>The kind of value a parameter holds.</summary>
     public enum StorageType
     {
