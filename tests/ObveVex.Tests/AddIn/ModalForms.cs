@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ObveVex.Tests.AddIn
 {
-    /// <summary>Runs code that shows modal forms (message boxes, dialogs), closing each form it shows.</summary>
+    /// <summary>Runs code that shows modal forms (message boxes, dialogs), closing each form its thread shows.</summary>
     public static class ModalForms
     {
         /// <summary>Runs the action; returns, for each form it showed, the texts of the form and its controls.</summary>
@@ -16,7 +16,7 @@ namespace ObveVex.Tests.AddIn
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired).ToList())
                     {
                         shown.Add(Texts(form).ToArray());
                         form.Close();
