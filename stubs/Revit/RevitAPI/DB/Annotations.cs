@@ -87,7 +87,7 @@ namespace Autodesk.Revit.DB
             return document.Add(note);
         }
 
-        internal string Text { get; }
+        public string Text { get; }
 
         public TextNoteType TextNoteType => Document?.GetElement(_typeId) as TextNoteType;
 

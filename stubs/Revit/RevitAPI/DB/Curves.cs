@@ -13,7 +13,7 @@ namespace Autodesk.Revit.DB
             GeometryCurve = curve;
         }
 
-        internal Curve GeometryCurve { get; }
+        public Curve GeometryCurve { get; }
 
         /// <summary>The graphics style the curve is drawn with.</summary>
         public Element LineStyle

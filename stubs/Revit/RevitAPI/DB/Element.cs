@@ -142,6 +142,10 @@ namespace Autodesk.Revit.DB
 
         public double AsDouble() => Value is double d ? d : 0;
 
+        public int AsInteger() => Value is int i ? i : 0;
+
+        public string AsString() => Value as string;
+
         public bool Set(double value) => Assign(StorageType.Double, value);
 
         public bool Set(int value) => Assign(StorageType.Integer, value);

@@ -147,5 +147,8 @@ namespace Autodesk.Revit.DB
 
             return document.Add(new FilledRegion(typeId, boundaries) { OwnerViewId = viewId });
         }
+
+        /// <summary>The id of the region's filled region type.</summary>
+        public ElementId GetTypeId() => _typeId;
     }
 }

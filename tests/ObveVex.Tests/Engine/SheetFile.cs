@@ -1,0 +1,54 @@
+using System;
+using System.Drawing;
+using System.IO;
+using OfficeOpenXml;
+using OfficeOpenXml.Style;
+
+namespace ObveVex.Tests.Engine
+{
+    /// <summary>
+    /// A workbook written with EPPlus into a temp folder: sheet "Table" holds a merged title A1:C1 in
+    /// Arial 14 bold with a thick bottom border, texts in A2:C2 (Calibri 11) with thin left, right and bottom
+    /// borders and a yellow fill in B2; sheet "Plain" holds two texts, no borders.
+    /// </summary>
+    public sealed class SheetFile : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "EngineTests-" + Guid.NewGuid().ToString("N"));
+
+        public SheetFile()
+        {
+            Directory.CreateDirectory(_folder);
+            FilePath = Path.Combine(_folder, "Table.xlsx");
+            using (var package = new ExcelPackage(new FileInfo(FilePath)))
+            {
+                var ws = package.Workbook.Worksheets.Add("Table");
+                ws.Cells["A1"].Value = "Title";
+                ws.Cells["A1:C1"].Merge = true;
+                ws.Cells["A1"].Style.Font.Name = "Arial";
+                ws.Cells["A1"].Style.Font.Size = 14;
+                ws.Cells["A1"].Style.Font.Bold = true;
+                ws.Cells["A1:C1"].Style.Border.Bottom.Style = ExcelBorderStyle.Thick;
+                ws.Cells["A2"].Value = "one";
+                ws.Cells["B2"].Value = "two";
+                ws.Cells["C2"].Value = 3;
+                ws.Cells["A2:C2"].Style.Border.Left.Style = ExcelBorderStyle.Thin;
+                ws.Cells["A2:C2"].Style.Border.Right.Style = ExcelBorderStyle.Thin;
+                ws.Cells["A2:C2"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
+                ws.Cells["B2"].Style.Fill.PatternType = ExcelFillStyle.Solid;
+                ws.Cells["B2"].Style.Fill.BackgroundColor.SetColor(Color.Yellow);
+
+                var plain = package.Workbook.Worksheets.Add("Plain");
+                plain.Cells["A1"].Value = "left";
+                plain.Cells["B1"].Value = "right";
+                package.Save();
+            }
+        }
+
+        public string FilePath { get; }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+    }
+}
