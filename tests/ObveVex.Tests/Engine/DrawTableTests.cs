@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using ObveVex.Revit.Excel2R.Models;
 using ObveVex.Revit.Excel2R.Providers.Views;
+using ObveVex.Revit.Excel2R.Providers.ViewsPersistance;
 using Xunit;
 
 namespace ObveVex.Tests.Engine
@@ -23,7 +25,7 @@ namespace ObveVex.Tests.Engine
 
         /// <summary>
         /// A new drafting view named after the sheet gets one detail curve per border run in the style made
-        /// for its Excel border, a filled region in the cell's colour, a note per text in the type made for
+        /// for its Excel border (a merged block's inner borders are not drawn, a shared edge is drawn once), a filled region in the cell's colour, a note per text in the type made for
         /// its font, and the table's settings, which read back from the view.
         /// </summary>
         [Fact]
@@ -39,11 +41,15 @@ namespace ObveVex.Tests.Engine
             Assert.IsType<ViewDrafting>(view);
             Assert.Equal("Table (Excel)", view.Name);
             var rows = sheet.SheetInfo.Data.ToList();
+            var title = rows[0].Cells.First();
             var a2 = rows[1].Cells.ElementAt(0);
             var b2 = rows[1].Cells.ElementAt(1);
             var c2 = rows[1].Cells.ElementAt(2);
             var expectedLines = new[]
             {
+                Key("Wide Line", title.LTP, title.RTP),
+                Key("Wide Line", title.LTP, a2.LTP),
+                Key("Wide Line", title.RTP, c2.RTP),
                 Key("Wide Line", a2.LTP, c2.RTP),
                 Key("Thin Line", a2.LBP, c2.RBP),
                 Key("Thin Line", a2.LTP, a2.LBP),
@@ -69,6 +75,7 @@ namespace ObveVex.Tests.Engine
             var settings = stored.Settings;
             Assert.Equal(_file.FilePath, settings.ExcelFileName);
             Assert.Equal("Table", settings.ExcelSheet);
+            Assert.Equal(File.GetLastWriteTime(_file.FilePath), settings.DateModified);
             Assert.Equal(view.Id.Value, settings.ViewId);
             Assert.Equal(FontSource.Excel, settings.TableFontSource);
             Assert.True(settings.ImportCellFillColoursFromExcel);
@@ -81,6 +88,94 @@ namespace ObveVex.Tests.Engine
             Assert.Equal(
                 new FilteredElementCollector(document).OwnedByView(view.Id).Select(e => e.UniqueId).OrderBy(x => x),
                 settings.ViewTableElements.Select(e => document.GetElement(new ElementId(e.Id)).UniqueId).OrderBy(x => x));
+        }
+
+        /// <summary>
+        /// Drawing again into a view that holds a table deletes that table's elements first and keeps what
+        /// the user added; the text types, line styles and fill types made the first time are used again.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void DrawingIntoAViewReplacesItsTable(bool legend)
+        {
+            var source = legend ? ViewSource.ExistingLegend : ViewSource.ExistingDrafting;
+            var document = new Document();
+            var first = new TableJob(document);
+            var sheet = first.Open(_file.FilePath)[0];
+            sheet.IsSelected = true;
+            sheet.RevitViewSource = legend ? source : ViewSource.NewDrafting;
+            var view = first.Draw().Single().V;
+            var oldTable = new FilteredElementCollector(document).OwnedByView(view.Id).Select(e => e.Id).ToList();
+            var typeCount = TypeCount(document);
+            first.DocH.StartTransaction("user");
+            var userLine = document.Create.NewDetailCurve(view, Line.CreateBound(new XYZ(1, 1, 0), new XYZ(2, 1, 0)));
+            first.DocH.CommitTransaction();
+
+            var second = new TableJob(document);
+            sheet = second.Open(_file.FilePath)[0];
+            sheet.IsSelected = true;
+            sheet.RevitViewSource = source;
+            sheet.SelectedDraftingView = sheet.DraftingViewsWithSettings.FirstOrDefault(v => v.V.Id == view.Id);
+            sheet.SelectedLegendView = sheet.LegendViewsWithSettings.FirstOrDefault(v => v.V.Id == view.Id);
+            Assert.Same(view, second.Draw().Single().V);
+
+            Assert.All(oldTable, id => Assert.Null(document.GetElement(id)));
+            var owned = new FilteredElementCollector(document).OwnedByView(view.Id).ToList();
+            Assert.Equal(oldTable.Count + 1, owned.Count);
+            Assert.Contains(userLine, owned);
+            Assert.Equal(typeCount, TypeCount(document));
+            Assert.Equal(oldTable.Count, new SettingsDataProvider().Provide(view).ViewTableElements.Count);
+        }
+
+        /// <summary>
+        /// With Revit fonts every note gets a type in the chosen font; without fill colours no region is
+        /// drawn. Both choices are stored.
+        /// </summary>
+        [Fact]
+        public void RevitFontAndNoFillColoursAreFollowedAndStored()
+        {
+            var document = new Document();
+            var job = new TableJob(document) { ImportCellFillColors = false };
+            job.Open(_file.FilePath)[0].IsSelected = true;
+            job.StylesModel.TableFontSource = FontSource.Revit;
+            var font = job.StylesModel.SelectedFont = job.StylesModel.AvailableFonts.First();
+
+            var view = job.Draw().Single().V;
+
+            var notes = Owned<TextNote>(document, view);
+            Assert.Equal(4, notes.Count);
+            Assert.All(notes, n => Assert.Equal(font.Name, Text(n.TextNoteType, BuiltInParameter.TEXT_FONT)));
+            Assert.Empty(Owned<FilledRegion>(document, view));
+            var settings = new SettingsDataProvider().Provide(view);
+            Assert.Equal(FontSource.Revit, settings.TableFontSource);
+            Assert.Equal(font.Name, settings.SelectedFont);
+            Assert.False(settings.ImportCellFillColoursFromExcel);
+        }
+
+        /// <summary>
+        /// A sheet without borders gives notes only: no lines and no line styles.
+        /// </summary>
+        [Fact]
+        public void SheetWithoutBordersDrawsNoLines()
+        {
+            var document = new Document();
+            var job = new TableJob(document);
+            job.Open(_file.FilePath)[1].IsSelected = true;
+            var styleCount = new FilteredElementCollector(document).OfClass(typeof(GraphicsStyle)).Count();
+
+            var view = job.Draw().Single().V;
+
+            Assert.Empty(Owned<CurveElement>(document, view));
+            Assert.Equal(new[] { "left", "right" }, Owned<TextNote>(document, view).Select(n => n.Text));
+            Assert.Equal(styleCount, new FilteredElementCollector(document).OfClass(typeof(GraphicsStyle)).Count());
+            Assert.Empty(new SettingsDataProvider().Provide(view).LinesMapping);
+        }
+
+        private static string TypeCount(Document document)
+        {
+            var types = new[] { typeof(TextNoteType), typeof(GraphicsStyle), typeof(FilledRegionType) };
+            return string.Join(" ", types.Select(t => new FilteredElementCollector(document).OfClass(t).Count()));
         }
 
         private static List<T> Owned<T>(Document document, View view) where T : Element

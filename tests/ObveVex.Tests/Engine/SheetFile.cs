@@ -8,7 +8,7 @@ namespace ObveVex.Tests.Engine
 {
     /// <summary>
     /// A workbook written with EPPlus into a temp folder: sheet "Table" holds a merged title A1:C1 in
-    /// Arial 14 bold with a thick bottom border, texts in A2:C2 (Calibri 11) with thin left, right and bottom
+    /// Arial 14 bold whose every cell has thick borders on all sides, texts in A2:C2 (Calibri 11) with thin left, right and bottom
     /// borders and a yellow fill in B2; sheet "Plain" holds two texts, no borders.
     /// </summary>
     public sealed class SheetFile : IDisposable
@@ -27,7 +27,10 @@ namespace ObveVex.Tests.Engine
                 ws.Cells["A1"].Style.Font.Name = "Arial";
                 ws.Cells["A1"].Style.Font.Size = 14;
                 ws.Cells["A1"].Style.Font.Bold = true;
-                ws.Cells["A1:C1"].Style.Border.Bottom.Style = ExcelBorderStyle.Thick;
+                foreach (var side in new[] { ws.Cells["A1:C1"].Style.Border.Top, ws.Cells["A1:C1"].Style.Border.Bottom, ws.Cells["A1:C1"].Style.Border.Left, ws.Cells["A1:C1"].Style.Border.Right })
+                {
+                    side.Style = ExcelBorderStyle.Thick;
+                }
                 ws.Cells["A2"].Value = "one";
                 ws.Cells["B2"].Value = "two";
                 ws.Cells["C2"].Value = 3;
