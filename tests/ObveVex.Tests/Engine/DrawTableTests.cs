@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using ObveVex.Revit.Excel2R.Models;
+using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
+using ObveVex.Revit.Excel2R.Providers.Conversions;
 using ObveVex.Revit.Excel2R.Providers.Views;
 using ObveVex.Revit.Excel2R.Providers.ViewsPersistance;
 using Xunit;
@@ -61,7 +63,7 @@ namespace ObveVex.Tests.Engine
             Assert.Equal(expectedLines.OrderBy(k => k), curves.Select(c => Key(c.LineStyle.Name, c.GeometryCurve.GetEndPoint(0), c.GeometryCurve.GetEndPoint(1))).OrderBy(k => k));
 
             var region = Owned<FilledRegion>(document, view).Single();
-            var fill = ((FilledRegionType)document.GetElement(region.GetTypeId())).ForegroundPatternColor;
+            var fill = ((FilledRegionType)document.GetElement(region.GetTypeId())).BackgroundPatternColor;
             Assert.Equal(new byte[] { 255, 255, 0 }, new[] { fill.Red, fill.Green, fill.Blue });
 
             var notes = Owned<TextNote>(document, view);
@@ -170,6 +172,41 @@ namespace ObveVex.Tests.Engine
             Assert.Equal(new[] { "left", "right" }, Owned<TextNote>(document, view).Select(n => n.Text));
             Assert.Equal(styleCount, new FilteredElementCollector(document).OfClass(typeof(GraphicsStyle)).Count());
             Assert.Empty(new SettingsDataProvider().Provide(view).LinesMapping);
+        }
+
+        /// <summary>
+        /// A note sits in its cell as the cell aligns its text: left after the side padding, centred, or right
+        /// before the padding; a top-aligned note starts at the cell's top.
+        /// </summary>
+        [Fact]
+        public void NotesSitInTheirCellsAsTheCellsAlignThem()
+        {
+            var document = new Document();
+            var job = new TableJob(document);
+            var sheet = job.Open(_file.FilePath)[2];
+            sheet.IsSelected = true;
+
+            var view = job.Draw().Single().V;
+
+            var cells = sheet.SheetInfo.Data.Single().Cells.ToList();
+            var notes = Owned<TextNote>(document, view);
+            var padding = new FontSidePaddingInFtProvider().Provide(cells[0].Cell.FontStyle());
+            var expected = new[]
+            {
+                cells[0].LTP.X + padding + notes[0].Width / 2,
+                (cells[1].LTP.X + cells[1].RTP.X) / 2,
+                cells[2].RTP.X - padding - notes[2].Width / 2
+            };
+            var box = notes.Select(n => n.get_BoundingBox(view)).ToList();
+            Assert.Equal(expected, box.Select(b => (b.Min.X + b.Max.X) / 2), new Close());
+            Assert.All(notes, n => Assert.Equal(cells[0].LTP.Y, n.Coord.Y, 9));
+        }
+
+        private class Close : IEqualityComparer<double>
+        {
+            public bool Equals(double x, double y) => System.Math.Abs(x - y) < 1e-9;
+
+            public int GetHashCode(double obj) => 0;
         }
 
         private static string TypeCount(Document document)

@@ -9,7 +9,8 @@ namespace ObveVex.Tests.Engine
     /// <summary>
     /// A workbook written with EPPlus into a temp folder: sheet "Table" holds a merged title A1:C1 in
     /// Arial 14 bold whose every cell has thick borders on all sides, texts in A2:C2 (Calibri 11) with thin left, right and bottom
-    /// borders and a yellow fill in B2; sheet "Plain" holds two texts, no borders.
+    /// borders and a yellow fill in B2; sheet "Plain" holds two texts, no borders; sheet "Aligned" holds top-aligned texts
+    /// in A1:C1, aligned left, centre and right.
     /// </summary>
     public sealed class SheetFile : IDisposable
     {
@@ -43,6 +44,17 @@ namespace ObveVex.Tests.Engine
                 var plain = package.Workbook.Worksheets.Add("Plain");
                 plain.Cells["A1"].Value = "left";
                 plain.Cells["B1"].Value = "right";
+
+                var aligned = package.Workbook.Worksheets.Add("Aligned");
+                aligned.Cells["A1:C1"].Style.VerticalAlignment = ExcelVerticalAlignment.Top;
+                aligned.Row(1).Height = 30;
+                var alignments = new[] { ExcelHorizontalAlignment.Left, ExcelHorizontalAlignment.Center, ExcelHorizontalAlignment.Right };
+                for (var i = 0; i < 3; i++)
+                {
+                    aligned.Column(i + 1).Width = 20;
+                    aligned.Cells[1, i + 1].Value = alignments[i].ToString();
+                    aligned.Cells[1, i + 1].Style.HorizontalAlignment = alignments[i];
+                }
                 package.Save();
             }
         }

@@ -302,7 +302,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (eCell.Cell.HAllign())
             {
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenterContinuous:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenter:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentJustify:
@@ -311,11 +311,10 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     lpX += eCell.EntireCellWidthInFt / 2;
                     break;
 
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
                     if (!eCell.Cell.IsVerticalText())
                     {
-                        // Fill is anchored at the right edge, less padding and indent, to match
-                        // the centre alignment chosen for Fill in CalculateHorizontalAligment.
+                        // Right is anchored at the right edge, less padding and indent.
                         lpX += eCell.EntireCellWidthInFt - _fontPaddingProvider.Provide(eCell.Cell.FontStyle()) - ExcelSizeConverter.CoefficientsConstants.indent * indent;
                     }
                     else
@@ -338,14 +337,13 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (eCell.Cell.VAllign())
             {
-                case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
+                case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
                 case ExcelVerticalAlignment.ExcelVerticalAlignmentCenter:
                 case ExcelVerticalAlignment.ExcelVerticalAlignmentJustify:
                     // Centring moves down half the cell height and then back up half the text
                     // block. For example, a cell 0.1 ft high with 2 lines of 0.02 ft gives Y =
                     // LTP.Y − 0.05 + 0.02.
                     lpY += lpHeight / 2;
-                    // Top is handled the same as centre here.
                     lpY += revitFontSizeInfo.OneLineH * eCell.TextLinesCount/2;
                     break;
                 case ExcelVerticalAlignment.ExcelVerticalAlignmentBottom:
@@ -354,8 +352,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     // height.
                     lpY += revitFontSizeInfo.OneLineH*eCell.TextLinesCount;
                     break;
-                // General leaves the point at the top of the cell.
-                case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
+                // Top leaves the point at the top of the cell.
+                case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
                     break;
             }
 
@@ -390,19 +388,19 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
             {
                 switch (eCell.VAllign)
                 {
-                    case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
+                    case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
                     case ExcelVerticalAlignment.ExcelVerticalAlignmentCenter:
                     case ExcelVerticalAlignment.ExcelVerticalAlignmentJustify:
-                        horizontalTextAlignment = HorizontalTextAlignment.Right;
+                        horizontalTextAlignment = HorizontalTextAlignment.Center;
                         break;
 
                     case ExcelVerticalAlignment.ExcelVerticalAlignmentBottom:
                         horizontalTextAlignment = HorizontalTextAlignment.Left;
                         break;
 
-                    case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
+                    case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
                     default:
-                        horizontalTextAlignment = HorizontalTextAlignment.Center;
+                        horizontalTextAlignment = HorizontalTextAlignment.Right;
                         break;
                 }
             }
@@ -411,16 +409,16 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                 //Иначе стандартное поведение
                 switch (eCell.Cell.HAllign())
                 {
-                    case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                    case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
                     case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenterContinuous:
                     case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenter:
                     case ExcelHorizontalAlignment.ExcelHorizontalAlignmentJustify:
                     case ExcelHorizontalAlignment.ExcelHorizontalAlignmentDistributed:
-                        horizontalTextAlignment = HorizontalTextAlignment.Right;
+                        horizontalTextAlignment = HorizontalTextAlignment.Center;
                         break;
 
-                    case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
-                        horizontalTextAlignment = HorizontalTextAlignment.Center;
+                    case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                        horizontalTextAlignment = HorizontalTextAlignment.Right;
                         break;
 
                     case ExcelHorizontalAlignment.ExcelHorizontalAlignmentGeneral:
@@ -445,7 +443,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (c.VAllign)
             {
-                case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
+                case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
                 case ExcelVerticalAlignment.ExcelVerticalAlignmentCenter:
                 case ExcelVerticalAlignment.ExcelVerticalAlignmentJustify:
                     lpNew = RecalcualteForCenter(c, textNote, revitFontSizeInfo);
@@ -455,8 +453,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     lpNew = RecalcualteForBottom(c, textNote, revitFontSizeInfo);
                     break;
 
-                // General and any unknown value fall back to top placement.
-                case ExcelVerticalAlignment.ExcelVerticalAlignmentGeneral:
+                // Top and any unknown value get top placement.
+                case ExcelVerticalAlignment.ExcelVerticalAlignmentTop:
                 default:
                     lpNew = RecalcualteForTop(c, textNote, revitFontSizeInfo);
                     break;
@@ -480,7 +478,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (c.HAllign)
             {
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenterContinuous:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenter:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentJustify:
@@ -503,8 +501,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
                     return new XYZ(lpNewX, lpNewY, 0);
 
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
-                    // Fill keeps the stack flush against the right cell edge, shifted left by its
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                    // Right keeps the stack flush against the right cell edge, shifted left by its
                     // full thickness.
                     var l_lpNewX = c.LTP.X + c.EntireCellWidthInFt - revitFontSizeInfo.OneLineH * c.TextLinesCount;
                     lpNewY = c.LTP.Y - addHeightDueToLetters;
@@ -532,7 +530,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (c.HAllign)
             {
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenterContinuous:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenter:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentJustify:
@@ -545,7 +543,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
                     return new XYZ(lpNewX, lpNewY, 0);
 
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
 
                     var l_lpNewX = c.LTP.X + c.EntireCellWidthInFt - revitFontSizeInfo.OneLineH * c.TextLinesCount;
 
@@ -572,7 +570,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     }
                     else
                     {
-                        // Here the half width is subtracted, the opposite sign of the Fill branch,
+                        // Here the half width is subtracted, the opposite sign of the Right branch,
                         // because these alignments anchor the note at its other end.
                         return new XYZ(lp.X, c.LTP.Y - c.EntireCellHeightIfFt / 2 - textNote.Width / 2, 0);
                     }
@@ -588,7 +586,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
             switch (c.HAllign)
             {
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenterContinuous:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentCenter:
                 case ExcelHorizontalAlignment.ExcelHorizontalAlignmentJustify:
@@ -608,7 +606,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
                     return new XYZ(lpNewX, lpNewY, 0);                    
 
-                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentFill:
+                case ExcelHorizontalAlignment.ExcelHorizontalAlignmentRight:
                     var l_lpNewX = c.LTP.X + c.EntireCellWidthInFt - revitFontSizeInfo.OneLineH * c.TextLinesCount;
                     if (c.Cell.Wrap())
                     {
@@ -616,7 +614,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     }
                     else
                     {
-                        // Non-wrapped Fill text is lifted by its whole width so that its far end
+                        // Non-wrapped Right text is lifted by its whole width so that its far end
                         // stays above the bottom edge.
                         lpNewY = c.LTP.Y - c.EntireCellHeightIfFt + textNote.Width + addHeightDueToLetters;
                     }
