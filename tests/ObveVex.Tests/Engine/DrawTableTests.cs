@@ -27,8 +27,9 @@ namespace ObveVex.Tests.Engine
 
         /// <summary>
         /// A new drafting view named after the sheet gets one detail curve per border run in the style made
-        /// for its Excel border (a merged block's inner borders are not drawn, a shared edge is drawn once), a filled region in the cell's colour, a note per text in the type made for
-        /// its font, and the table's settings, which read back from the view.
+        /// for its Excel border (a merged block's inner borders are not drawn, a shared edge is drawn once),
+        /// a filled region in the cell's colour, a note per text in the type made for its font, and the
+        /// table's settings, which read back from the view.
         /// </summary>
         [Fact]
         public void SheetIsDrawnIntoANewDraftingViewWithItsSettings()
@@ -85,8 +86,8 @@ namespace ObveVex.Tests.Engine
                 new[] { "Arial 14 Bold FF000000=" + notes[0].TextNoteType.Id, "Calibri 11 FF000000=" + notes[1].TextNoteType.Id },
                 settings.FontsMapping.Select(m => m.Key + "=" + m.Value).OrderBy(x => x));
             Assert.Equal(
-                curves.Select(c => c.LineStyle).Distinct().Select(s => s.Name.Split(' ')[0] + "=" + s.Id).OrderBy(x => x),
-                settings.LinesMapping.Select(m => m.Key.Replace("Thick", "Wide") + "=" + m.Value).OrderBy(x => x));
+                new[] { "Thick=Wide Line", "Thin=Thin Line" },
+                settings.LinesMapping.Select(m => m.Key + "=" + document.GetElement(new ElementId(long.Parse(m.Value))).Name).OrderBy(x => x));
             Assert.Equal(
                 new FilteredElementCollector(document).OwnedByView(view.Id).Select(e => e.UniqueId).OrderBy(x => x),
                 settings.ViewTableElements.Select(e => document.GetElement(new ElementId(e.Id)).UniqueId).OrderBy(x => x));
@@ -197,16 +198,9 @@ namespace ObveVex.Tests.Engine
                 (cells[1].LTP.X + cells[1].RTP.X) / 2,
                 cells[2].RTP.X - padding - notes[2].Width / 2
             };
-            var box = notes.Select(n => n.get_BoundingBox(view)).ToList();
-            Assert.Equal(expected, box.Select(b => (b.Min.X + b.Max.X) / 2), new Close());
+            var middles = notes.Select(n => n.get_BoundingBox(view)).Select(b => (b.Min.X + b.Max.X) / 2);
+            Assert.All(expected.Zip(middles, (e, m) => e - m), d => Assert.Equal(0, d, 9));
             Assert.All(notes, n => Assert.Equal(cells[0].LTP.Y, n.Coord.Y, 9));
-        }
-
-        private class Close : IEqualityComparer<double>
-        {
-            public bool Equals(double x, double y) => System.Math.Abs(x - y) < 1e-9;
-
-            public int GetHashCode(double obj) => 0;
         }
 
         private static string TypeCount(Document document)

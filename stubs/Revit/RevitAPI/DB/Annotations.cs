@@ -87,6 +87,7 @@ namespace Autodesk.Revit.DB
             return document.Add(note);
         }
 
+        /// <summary>The note's text.</summary>
         public string Text { get; }
 
         public TextNoteType TextNoteType => Document?.GetElement(_typeId) as TextNoteType;

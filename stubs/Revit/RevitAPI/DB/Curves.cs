@@ -13,6 +13,7 @@ namespace Autodesk.Revit.DB
             GeometryCurve = curve;
         }
 
+        /// <summary>The curve the element is drawn along.</summary>
         public Curve GeometryCurve { get; }
 
         /// <summary>The graphics style the curve is drawn with.</summary>
