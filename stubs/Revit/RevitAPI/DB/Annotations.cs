@@ -87,7 +87,8 @@ namespace Autodesk.Revit.DB
             return document.Add(note);
         }
 
-        internal string Text { get; }
+        /// <summary>The note's text.</summary>
+        public string Text { get; }
 
         public TextNoteType TextNoteType => Document?.GetElement(_typeId) as TextNoteType;
 

@@ -13,7 +13,8 @@ namespace Autodesk.Revit.DB
             GeometryCurve = curve;
         }
 
-        internal Curve GeometryCurve { get; }
+        /// <summary>The curve the element is drawn along.</summary>
+        public Curve GeometryCurve { get; }
 
         /// <summary>The graphics style the curve is drawn with.</summary>
         public Element LineStyle
