@@ -13,38 +13,22 @@ namespace Autodesk.Revit.DB
         Committed
     }
 
-    /// <summary>The unit of change of a document: changes need one open.</summary>
-    public class Transaction : IDisposable
+    /// <summary>What the three kinds of change scope share: open, close, status, rollback on dispose.</summary>
+    public abstract class ChangeScope : IDisposable
     {
         private readonly Document _document;
         private TransactionStatus _status = TransactionStatus.Uninitialized;
 
-        public Transaction(Document document)
+        internal ChangeScope(Document document)
         {
             _document = document ?? throw new ArgumentNullException(nameof(document));
         }
 
-        public TransactionStatus Start(string name)
-        {
-            _document.Open(this);
-            return _status = TransactionStatus.Started;
-        }
-
-        public TransactionStatus Commit()
-        {
-            _document.Close(this, false);
-            return _status = TransactionStatus.Committed;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            _document.Close(this, true);
-            return _status = TransactionStatus.RolledBack;
-        }
-
         public TransactionStatus GetStatus() => _status;
 
-        /// <summary>A transaction left open is rolled back.</summary>
+        public TransactionStatus RollBack() => Close(true);
+
+        /// <summary>A scope left open is rolled back.</summary>
         public void Dispose()
         {
             if (_status == TransactionStatus.Started)
@@ -52,85 +36,54 @@ namespace Autodesk.Revit.DB
                 RollBack();
             }
         }
+
+        internal TransactionStatus Open()
+        {
+            _document.Open(this);
+            return _status = TransactionStatus.Started;
+        }
+
+        internal TransactionStatus Close(bool rollBack)
+        {
+            _document.Close(this, rollBack);
+            return _status = rollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed;
+        }
+    }
+
+    /// <summary>The unit of change of a document: changes need one open.</summary>
+    public class Transaction : ChangeScope
+    {
+        public Transaction(Document document) : base(document)
+        {
+        }
+
+        public TransactionStatus Start(string name) => Open();
+
+        public TransactionStatus Commit() => Close(false);
     }
 
     /// <summary>A part of an open transaction that can be undone on its own.</summary>
-    public class SubTransaction : IDisposable
+    public class SubTransaction : ChangeScope
     {
-        private readonly Document _document;
-        private TransactionStatus _status = TransactionStatus.Uninitialized;
-
-        public SubTransaction(Document document)
+        public SubTransaction(Document document) : base(document)
         {
-            _document = document ?? throw new ArgumentNullException(nameof(document));
         }
 
-        public TransactionStatus Start()
-        {
-            _document.Open(this);
-            return _status = TransactionStatus.Started;
-        }
+        public TransactionStatus Start() => Open();
 
-        public TransactionStatus Commit()
-        {
-            _document.Close(this, false);
-            return _status = TransactionStatus.Committed;
-        }
-
-        public TransactionStatus RollBack()
-        {
-            _document.Close(this, true);
-            return _status = TransactionStatus.RolledBack;
-        }
-
-        public void Dispose()
-        {
-            if (_status == TransactionStatus.Started)
-            {
-                RollBack();
-            }
-        }
+        public TransactionStatus Commit() => Close(false);
     }
 
     /// <summary>Transactions kept or undone together.</summary>
-    public class TransactionGroup : IDisposable
+    public class TransactionGroup : ChangeScope
     {
-        private readonly Document _document;
-        private TransactionStatus _status = TransactionStatus.Uninitialized;
-
-        public TransactionGroup(Document document)
+        public TransactionGroup(Document document) : base(document)
         {
-            _document = document ?? throw new ArgumentNullException(nameof(document));
         }
 
-        public TransactionStatus Start(string name)
-        {
-            _document.Open(this);
-            return _status = TransactionStatus.Started;
-        }
+        public TransactionStatus Start(string name) => Open();
 
         /// <summary>Keeps the changes of the transactions made in the group.</summary>
-        public TransactionStatus Assimilate()
-        {
-            _document.Close(this, false);
-            return _status = TransactionStatus.Committed;
-        }
-
-        /// <summary>Undoes the changes of the transactions made in the group.</summary>
-        public TransactionStatus RollBack()
-        {
-            _document.Close(this, true);
-            return _status = TransactionStatus.RolledBack;
-        }
-
-        public TransactionStatus GetStatus() => _status;
-
-        public void Dispose()
-        {
-            if (_status == TransactionStatus.Started)
-            {
-                RollBack();
-            }
-        }
+        public TransactionStatus Assimilate() => Close(false);
     }
 }
