@@ -234,9 +234,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
         {
             try
             {
-                // With only one row there is nothing to compare, so no errors are added, including
-                // the empty-name check.
-                if (_parentList?.Count > 1)
+                if (_parentList?.Count > 0)
                 {
                     # region Clear Existing Errors In Parent Windows
                     // Errors are cleared on every row before the checks run, so a conflict that
