@@ -292,8 +292,13 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
             var style = TextAndLineStylesModel.Provide(
                 new StylesMappingCalculationInfo() {SheetInfos = selSheets.Select(x => x.SheetInfo).ToList()});
 
-            // Returning here leaves the transaction just started open and the view not closed.
-            if (style == null) return;
+            // Back in the mapping window: the transaction just started is rolled back and the view
+            // stays open.
+            if (style == null)
+            {
+                DocH.CommitTransaction(rollback: true);
+                return;
+            }
 
             var totalCreatedViews = new List<(string, ESheetInfoVm, ViewAndSettings)>();
             var reportItems = new List<SimpleReportItemViewModel>();
