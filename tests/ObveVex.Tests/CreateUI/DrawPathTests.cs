@@ -41,6 +41,7 @@ namespace ObveVex.Tests.CreateUI
                     }));
                 }
 
+                Revit.Extentions.Utilities.ProgressUtilities.Hide();
                 var views = new FilteredElementCollector(window.DocH.Doc).OfClass(typeof(ViewDrafting)).Select(v => v.Name);
                 Assert.Equal(new[] { "Existing", "Two (Excel)" }, views.OrderBy(n => n));
                 var view = new FilteredElementCollector(window.DocH.Doc).OfClass(typeof(ViewDrafting)).First(v => v.Name == "Two (Excel)");

@@ -36,8 +36,11 @@ namespace ObveVex.Tests.CreateUI
 
                 Assert.False(window.Vm.DrawTableCommand.CanExecute(null));
 
-                rows[0].DraftingViewName = "Fresh";
-                rows.Last().DraftingViewName = rows.Count > 1 ? "Fresh 2" : "Fresh";
+                for (var i = 0; i < rows.Count; i++)
+                {
+                    rows[i].DraftingViewName = "Fresh " + i;
+                }
+
                 Assert.Equal("", rows[0]["DraftingViewName"]);
                 Assert.True(window.Vm.DrawTableCommand.CanExecute(null));
             }
