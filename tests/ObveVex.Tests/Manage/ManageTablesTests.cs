@@ -14,6 +14,7 @@ using ObveVex.Revit.Excel2R.Providers.Views;
 using ObveVex.Revit.Excel2R.Providers.ViewsPersistance;
 using ObveVex.Revit.Excel2R.UI.ViewModel.Update;
 using ObveVex.Revit.Excel2R.WinTooltip;
+using ObveVex.Revit.Extentions.Utilities;
 using ObveVex.Tests.Engine;
 using OfficeOpenXml;
 using Xunit;
@@ -83,11 +84,9 @@ namespace ObveVex.Tests.Manage
 
                 File.SetLastWriteTime(file.FilePath, DateTime.Now.AddMinutes(1));
                 var model = Loaded(document);
-                var updater = (ITableUpdater)typeof(Excel2RUpdateViewModel)
-                    .GetField("_tableUpdater", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(model);
                 model.DocH.StartTransaction("update");
 
-                Assert.True(updater.Provide(model.AvailableViews.Single().ViewAndSettings));
+                Assert.True(Updater(model).Provide(model.AvailableViews.Single().ViewAndSettings));
 
                 model.DocH.CommitTransaction();
                 Assert.All(oldTable, id => Assert.Null(document.GetElement(id)));
@@ -97,6 +96,64 @@ namespace ObveVex.Tests.Manage
                 Assert.Equal(table.Select(e => e.Id.Value).OrderBy(x => x), settings.ViewTableElements.Select(e => e.Id).OrderBy(x => x));
                 model.ViewLoaded();
                 Assert.Equal(ViewState.Ok, model.AvailableViews.Single().ViewState);
+            }
+        }
+
+        /// <summary>
+        /// A table whose sheet is no longer in its file is not redrawn, and its elements stay.
+        /// </summary>
+        [Fact]
+        public void UpdateLeavesATableWhoseSheetIsGone()
+        {
+            using (var file = new SheetFile())
+            {
+                var document = new Document();
+                var view = Draw(document, file.FilePath, 0, ViewSource.NewDrafting);
+                var table = Owned(document, view);
+                using (var package = new ExcelPackage(new FileInfo(file.FilePath)))
+                {
+                    package.Workbook.Worksheets["Table"].Name = "Renamed";
+                    package.Save();
+                }
+
+                var model = Loaded(document);
+                model.DocH.StartTransaction("update");
+
+                Assert.False(Updater(model).Provide(model.AvailableViews.Single().ViewAndSettings));
+
+                ProgressUtilities.Hide();
+                model.DocH.CommitTransaction();
+                Assert.Equal(table, Owned(document, view));
+            }
+        }
+
+        /// <summary>
+        /// Select All selects every table, and again clears them; the model knows when the user's own
+        /// choices select them all. Delete and Update need a selected table.
+        /// </summary>
+        [Fact]
+        public void SelectAllTogglesAndFollowsTheRows()
+        {
+            using (var file = new SheetFile())
+            {
+                var document = new Document();
+                Draw(document, file.FilePath, 0, ViewSource.NewDrafting);
+                Draw(document, file.FilePath, 1, ViewSource.NewDrafting);
+                var model = Loaded(document);
+                var rows = model.AvailableViews;
+                Assert.False(model.DeleteViewsCommand.CanExecute(null) || model.UpdateViewsCommand.CanExecute(null));
+
+                model.SelectAllCommand.Execute(null);
+                Assert.True(model.AllSelected && rows.All(r => r.Selected));
+                Assert.True(model.DeleteViewsCommand.CanExecute(null) && model.UpdateViewsCommand.CanExecute(null));
+                model.SelectAllCommand.Execute(null);
+                Assert.False(model.AllSelected || rows.Any(r => r.Selected));
+
+                rows[0].Selected = true;
+                Assert.False(model.AllSelected);
+                Assert.True(model.DeleteViewsCommand.CanExecute(null));
+                rows[1].Selected = true;
+                Assert.True(model.AllSelected);
             }
         }
 
@@ -167,6 +224,13 @@ namespace ObveVex.Tests.Manage
             var model = new Excel2RUpdateViewModel(new DocumentContainer(new UIApplication(document), false, true));
             model.ViewLoaded();
             return model;
+        }
+
+        /// <summary>The table updater the model made.</summary>
+        private static ITableUpdater Updater(Excel2RUpdateViewModel model)
+        {
+            return (ITableUpdater)typeof(Excel2RUpdateViewModel)
+                .GetField("_tableUpdater", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(model);
         }
 
         private static System.Collections.Generic.List<Element> Owned(Document document, View view)

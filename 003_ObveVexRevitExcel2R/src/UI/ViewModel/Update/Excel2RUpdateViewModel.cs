@@ -258,9 +258,11 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
                     DocH.StartTransaction(Ac.Mui.Localization.GetString("commandExcel2RevitUpdate"));
                     var updatedView = new ViewsUpdatedView(new ViewsUpdatedViewModel(updateredViews.Select(x => x.ViewAndSettings.Settings.ViewName).ToList()));
                     updatedView.labelPerformedAction.Content = Ac.Mui.Localization.GetString("labelFollowingSuccessfullyDeleted");
+                    updatedView.ShowDialog();
                     // Cleared first so the refresh raises a change even when the new list is equal
                     // to the old one.
                     AvailableViews = null;
+                    AllSelected = false;
                     CollectAvailableViewsWithSettings();
                 }
             }
