@@ -1,26 +1,18 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using Autodesk.Revit.DB;
-using Autodesk.Revit.UI;
 using ObveVex.BimCore.Services.ElementProviders;
 using ObveVex.ElementExtentions;
-using ObveVex.Revit.Excel2R.UI.Events;
 using ObveVex.Revit.Excel2R.UI.ViewModel.Create;
-using ObveVex.Revit.ExcelReader;
-using ObveVex.Revit.ExcelReader.DataAccess;
-using ObveVex.Revit.ExcelReader.DataAccess.Readers;
-using ObveVex.Revit.ExcelReader.DataAccess.SheetsReaders;
+using ObveVex.Tests.Engine;
 using OfficeOpenXml;
-using Prism.Events;
 
 namespace ObveVex.Tests.CreateUI
 {
     /// <summary>
-    /// The create window's view model as CommandExcel2R builds it, on a new stand-in document (with
-    /// an existing drafting view named "Existing"), after the user has browsed to a workbook whose
-    /// sheets each hold an Arial text in A1 and a thin border.
+    /// The create window's view model (TableJob) on a new stand-in document with an existing
+    /// drafting view named "Existing", after the user has browsed to a workbook whose sheets each
+    /// hold an Arial text in A1 and a thin border.
     /// </summary>
     public sealed class CreateWindow : IDisposable
     {
@@ -43,27 +35,23 @@ namespace ObveVex.Tests.CreateUI
                 package.Save();
             }
 
-            DocH = new DocumentContainer(new UIApplication(new Document()), false, true);
-            DocH.StartTransaction("existing");
-            var existing = new NewDraftingViewProvider().Provide(DocH.Doc);
-            existing.Name = "Existing";
-            DocH.CommitTransaction();
+            var document = new Document();
+            using (var t = new Transaction(document))
+            {
+                t.Start("existing");
+                new NewDraftingViewProvider().Provide(document).Name = "Existing";
+                t.Commit();
+            }
 
-            // CommandExcel2R.Start opens the group, the window's Loaded builds the step models.
-            DocH.StartTransactionGroup("group");
-            Vm = new Excel2RevitViewModel(DocH);
-            Vm.ViewLoaded();
-
-            // What SelectExcelFileViewModel publishes once its file dialog returns the path.
-            var sheets = new EReaderSheetsProvider(new EReaderPackExcelReader(), new EReaderPackSheetsCollector()).Provide(path);
-            var aggregator = (IEventAggregator)typeof(Excel2RevitViewModel)
-                .GetField("_eventAggregator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Vm);
-            aggregator.GetEvent<ExcelFileSelected<List<EReaderWsheet>>>().Publish(sheets);
+            Job = new TableJob(document);
+            Job.Open(path);
         }
 
-        public DocumentContainer DocH { get; }
+        public TableJob Job { get; }
 
-        public Excel2RevitViewModel Vm { get; }
+        public DocumentContainer DocH => Job.DocH;
+
+        public Excel2RevitViewModel Vm => Job.Window;
 
         public static string Text(string key)
         {

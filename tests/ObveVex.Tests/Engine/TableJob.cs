@@ -1,20 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using ObveVex.BimCore.Services.ElementProviders;
-using ObveVex.CommonControls.UI.DialogService;
 using ObveVex.ElementExtentions;
 using ObveVex.Revit.Excel2R.Models;
-using ObveVex.Revit.Excel2R.Models.SheetAnalyzer;
 using ObveVex.Revit.Excel2R.Models.TableBuilders;
-using ObveVex.Revit.Excel2R.Models.TableBuilders.FillRegionsBuilder;
-using ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder;
-using ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes;
-using ObveVex.Revit.Excel2R.Providers.Conversions;
-using ObveVex.Revit.Excel2R.Providers.Fonts;
-using ObveVex.Revit.Excel2R.Providers.LineStyles;
-using ObveVex.Revit.Excel2R.Providers.Views;
 using ObveVex.Revit.Excel2R.UI.Events;
 using ObveVex.Revit.Excel2R.UI.ViewModel.Create;
 using ObveVex.Revit.ExcelReader;
@@ -26,77 +17,34 @@ using Prism.Events;
 namespace ObveVex.Tests.Engine
 {
     /// <summary>
-    /// The create window's models joined as Excel2RevitViewModel joins them, on one document, without the
-    /// window: open a file, choose the targets and styles, then Draw runs the window's draw step for the
-    /// selected sheets inside one transaction.
+    /// The create window's view model as CommandExcel2R builds it and its Loaded event joins it, on
+    /// one document, without the window: open a file, choose the targets and styles, then Draw runs
+    /// the window's draw step for the ticked sheets inside one transaction (Mono can't compile the
+    /// draw command itself, which also builds the WPF result dialogs).
     /// </summary>
     public class TableJob
     {
-        private readonly IEventAggregator _eventAggregator = new EventAggregator();
-        private readonly IMessageDialogService _messageDialogService = new MessageDialogService();
-
         public TableJob(Document document)
         {
             DocH = new DocumentContainer(new UIApplication(document), false, true);
-            var lengthToRevitConverter = new LenghtToRevitConverter();
-            var heightToRevitConverter = new HeightToRevitConverter();
-            var fontSidePaddingInFtProvider = new FontSidePaddingInFtProvider();
-            TableBuilder = new TableBuilder(DocH,
-                false,
-                new LinesProvider(DocH, lengthToRevitConverter, heightToRevitConverter),
-                new FillRegionsProvider(DocH, lengthToRevitConverter, heightToRevitConverter),
-                new ExcelTextNotesWithWidthProvider(DocH, new TextCorrectionProvider(DocH,
-                    new LenghtForTextMeasurementConverter(), new HeightForTextMeasurementConverter()),
-                    lengthToRevitConverter, heightToRevitConverter, fontSidePaddingInFtProvider));
-
-            var sheetInfoProvider = new SheetInfoProvider(
-                new SheetRowsInfoProvider(DocH,
-                    lengthToRevitConverter,
-                    heightToRevitConverter,
-                    new CellWidthInFtProvider(DocH, lengthToRevitConverter, fontSidePaddingInFtProvider),
-                    new CellHeightInFtProvider(DocH, heightToRevitConverter),
-                    fontSidePaddingInFtProvider));
-            var elementProvider = new NewDraftingViewProvider();
-            SheetsModel = new SheetsToDrawViewModel(
-                DocH,
-                _eventAggregator,
-                _messageDialogService,
-                sheetInfoProvider,
-                new ElementsProviderOfType(typeof(ViewDrafting)),
-                new AllDraftingViewsProviderProviderFactory().Construct(),
-                new LegendsViewsProviderProviderFactory().Construct(),
-                elementProvider,
-                new ViewCleanupProvider(DocH));
-
-            var linestylesProvider = new LineStylesProvider(DocH);
-            var projectTextNoteTypesProvider = new ProjectTextNoteTypesProvider(DocH);
-            var newTextNoteTypeProvider = new NewTextNoteTypeProvider(DocH, projectTextNoteTypesProvider);
-            var fontStyleExcelToFeetsProvider = new FontStyleExcelToFeetsProvider(DocH, elementProvider, newTextNoteTypeProvider);
-            StylesModel = new TextAndLineStylesViewModel(
-                DocH,
-                _eventAggregator,
-                _messageDialogService,
-                new AvailableFontFamiliesProvider(),
-                new ExcelSheetLineStylesInfoProvider(DocH),
-                projectTextNoteTypesProvider,
-                new TextNoteTypeRevitSizeInfoProvider(DocH, elementProvider),
-                linestylesProvider,
-                new ExcelReaderLineStyleProvider(DocH, linestylesProvider),
-                new ExcelFontStylesToE2RFontsProvider(DocH,
-                    fontStyleExcelToFeetsProvider,
-                    new E2RFontNameProvider(DocH, fontStyleExcelToFeetsProvider)),
-                newTextNoteTypeProvider);
+            Window = new Excel2RevitViewModel(DocH);
+            Window.ViewLoaded();
+            Window.FillColorImportModel.ImportCellFillColors = true;
         }
 
         public DocumentContainer DocH { get; }
 
-        public ITableBuilder TableBuilder { get; }
+        public Excel2RevitViewModel Window { get; }
 
-        public SheetsToDrawViewModel SheetsModel { get; }
+        public SheetsToDrawViewModel SheetsModel => Window.ViewSelectionModel;
 
-        public TextAndLineStylesViewModel StylesModel { get; }
+        public TextAndLineStylesViewModel StylesModel => Window.TextAndLineStylesModel;
 
-        public bool ImportCellFillColors { get; set; } = true;
+        public bool ImportCellFillColors
+        {
+            get => Window.FillColorImportModel.ImportCellFillColors;
+            set => Window.FillColorImportModel.ImportCellFillColors = value;
+        }
 
         /// <summary>The styles mapping of the last Draw.</summary>
         public StylesMappingInfo Styles { get; private set; }
@@ -105,21 +53,22 @@ namespace ObveVex.Tests.Engine
         public List<ESheetInfoVm> Open(string filePath)
         {
             var sheets = new EReaderSheetsProvider(new EReaderPackExcelReader(), new EReaderPackSheetsCollector()).Provide(filePath);
-            _eventAggregator.GetEvent<ExcelFileSelected<List<EReaderWsheet>>>().Publish(sheets);
+            Field<IEventAggregator>("_eventAggregator").GetEvent<ExcelFileSelected<List<EReaderWsheet>>>().Publish(sheets);
             return SheetsModel.Sheets.ToList();
         }
 
-        /// <summary>Styles, target view and table of each selected sheet in one transaction; the views drawn.</summary>
+        /// <summary>Styles, target view and table of each ticked sheet in one transaction; the views drawn.</summary>
         public List<ViewAndSettings> Draw()
         {
             var selected = SheetsModel.Sheets.Where(s => s.IsSelected).ToList();
+            var tableBuilder = Field<ITableBuilder>("_tableBuilder");
             DocH.StartTransaction("Excel2R");
             Styles = StylesModel.Provide(new StylesMappingCalculationInfo { SheetInfos = selected.Select(x => x.SheetInfo).ToList() });
             var views = new List<ViewAndSettings>();
             foreach (var sheet in selected)
             {
                 var v = sheet.Provide();
-                if (TableBuilder.Provide(new TableDrawSettings { V = v, SheetInfo = sheet.SheetInfo, StylesMapping = Styles, FillRegions = ImportCellFillColors }))
+                if (tableBuilder.Provide(new TableDrawSettings { V = v, SheetInfo = sheet.SheetInfo, StylesMapping = Styles, FillRegions = ImportCellFillColors }))
                 {
                     views.Add(v);
                 }
@@ -128,6 +77,11 @@ namespace ObveVex.Tests.Engine
             ObveVex.Revit.Extentions.Utilities.ProgressUtilities.Hide();
             DocH.CommitTransaction();
             return views;
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(Excel2RevitViewModel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Window);
         }
     }
 }
