@@ -94,11 +94,6 @@ namespace Autodesk.Revit.UI
         {
             _contextualHelp = contextualHelp;
         }
-
-        public ContextualHelp GetContextualHelp()
-        {
-            return _contextualHelp;
-        }
     }
 
     /// <summary>A ribbon button with its images.</summary>

@@ -24,8 +24,6 @@ namespace Autodesk.Revit.DB
             _seeding = false;
         }
 
-        public string Title { get; set; } = "Project1";
-
         public Settings Settings { get; }
 
         public Creation.Document Create { get; }

@@ -12,13 +12,7 @@ namespace Autodesk.Revit.DB
             Value = id;
         }
 
-        public ElementId(int id) : this((long)id)
-        {
-        }
-
         public long Value { get; }
-
-        public int IntegerValue => (int)Value;
 
         public bool Equals(ElementId other) => !(other is null) && other.Value == Value;
 

@@ -8,21 +8,12 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<Element> _items = new List<Element>();
 
-        public int Size => _items.Count;
-
-        public bool IsEmpty => _items.Count == 0;
-
         public void Insert(Element element) => _items.Add(element);
 
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
-    public class CategorySet : IEnumerable
+    public class CategorySet
     {
-        private readonly List<object> _items = new List<object>();
-
-        public int Size => _items.Count;
-
-        public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 }
