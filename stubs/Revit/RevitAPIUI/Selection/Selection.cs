@@ -1,4 +1,4 @@
-// Stand-in for the Revit API (RevitAPIUI.dll): the selection namespace, which 011 and 004 import but do not use.
+// Stand-in for the Revit API (RevitAPIUI.dll): the selection namespace, which 011 imports but does not use.
 namespace Autodesk.Revit.UI.Selection
 {
     internal static class SelectionNamespace
