@@ -5,9 +5,5 @@ namespace ObveVex.Repository.Data.Factory.Interfaces
     /// </summary>
     public interface IFactory<T>
     {
-        /// <summary>
-        /// A new object.
-        /// </summary>
-        T Construct();
     }
 }

@@ -1,14 +1,10 @@
 namespace ObveVex.Common.Filtering.Interfaces
 {
     /// <summary>
-    /// Decides whether an item belongs to a set; Name and Guid identify the filter.
+    /// Decides whether an item belongs to a set.
     /// </summary>
     public interface IFilter<T>
     {
-        string Name { get; }
-
-        string Guid { get; }
-
         /// <summary>
         /// True when the item passes the filter.
         /// </summary>
