@@ -15,11 +15,8 @@ namespace ObveVex.Revit.MenuBuilder
         /// <summary>A panel with the id and the name shown on the ribbon.</summary>
         public Panel(string id, string name)
         {
-            Id = id;
             Name = name;
         }
-
-        public string Id { get; }
 
         public string Name { get; }
 

@@ -17,13 +17,7 @@ namespace Autodesk.Revit.UI
     {
         public ContextualHelp(ContextualHelpType helpType, string helpPath)
         {
-            HelpType = helpType;
-            HelpPath = helpPath;
         }
-
-        public ContextualHelpType HelpType { get; }
-
-        public string HelpPath { get; }
     }
 
     /// <summary>A panel of a ribbon tab.</summary>
@@ -102,13 +96,7 @@ namespace Autodesk.Revit.UI
         internal RibbonButton(ButtonData data) : base(data)
         {
             ItemText = data.Text;
-            Image = data.Image;
-            LargeImage = data.LargeImage;
         }
-
-        public Image Image { get; set; }
-
-        public Image LargeImage { get; set; }
     }
 
     /// <summary>A button that runs a command class of an assembly.</summary>

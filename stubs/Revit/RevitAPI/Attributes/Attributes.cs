@@ -21,10 +21,7 @@ namespace Autodesk.Revit.Attributes
     {
         public TransactionAttribute(TransactionMode mode)
         {
-            Mode = mode;
         }
-
-        public TransactionMode Mode { get; }
     }
 
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
@@ -32,9 +29,6 @@ namespace Autodesk.Revit.Attributes
     {
         public JournalingAttribute(JournalingMode mode)
         {
-            Mode = mode;
         }
-
-        public JournalingMode Mode { get; }
     }
 }

@@ -39,10 +39,7 @@ namespace Autodesk.Revit.DB
     {
         public Units(UnitSystem unitSystem)
         {
-            UnitSystem = unitSystem;
         }
-
-        internal UnitSystem UnitSystem { get; }
     }
 
     /// <summary>How values of one unit are shown.</summary>

@@ -33,15 +33,10 @@ namespace Ac.AppApi.Models.Menu
         /// <summary>An item running the class of the assembly, shown with the text and image.</summary>
         public DockableMenuItem(string id, string text, string assemblyPath, string className, Image image)
         {
-            Id = id;
             Text = text;
             AssemblyPath = assemblyPath;
             ClassName = className;
-            Image = image;
         }
-
-        /// <summary>The item's id.</summary>
-        public string Id { get; }
 
         /// <summary>The text shown.</summary>
         public string Text { get; }
@@ -51,8 +46,5 @@ namespace Ac.AppApi.Models.Menu
 
         /// <summary>Full name of the command class.</summary>
         public string ClassName { get; }
-
-        /// <summary>The image shown.</summary>
-        public Image Image { get; }
     }
 }

@@ -77,7 +77,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
                 throw new InvalidOperationException("The schema has no name.");
             }
 
-            return Schema.Register(_guid, _schemaName, _fields.ConvertAll(f => new Field(f.FieldName, f.KeyType, f.ValueType)));
+            return Schema.Register(_guid, _fields.ConvertAll(f => new Field(f.FieldName, f.KeyType, f.ValueType)));
         }
     }
 
@@ -112,16 +112,13 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         private static readonly Dictionary<Guid, Schema> Registered = new Dictionary<Guid, Schema>();
         private readonly List<Field> _fields;
 
-        private Schema(Guid guid, string schemaName, List<Field> fields)
+        private Schema(Guid guid, List<Field> fields)
         {
             GUID = guid;
-            SchemaName = schemaName;
             _fields = fields;
         }
 
         internal Guid GUID { get; }
-
-        internal string SchemaName { get; }
 
         /// <summary>The schema registered under the GUID in this session, or null.</summary>
         public static Schema Lookup(Guid guid)
@@ -134,7 +131,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Field GetField(string fieldName) => _fields.Find(f => f.FieldName == fieldName);
 
-        internal static Schema Register(Guid guid, string schemaName, List<Field> fields)
+        internal static Schema Register(Guid guid, List<Field> fields)
         {
             lock (Registered)
             {
@@ -143,7 +140,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
                     throw new ArgumentException("A schema with this GUID already exists.");
                 }
 
-                var schema = new Schema(guid, schemaName, fields);
+                var schema = new Schema(guid, fields);
                 fields.ForEach(f => f.Schema = schema);
                 Registered.Add(guid, schema);
                 return schema;
