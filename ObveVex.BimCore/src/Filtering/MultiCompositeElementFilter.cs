@@ -10,6 +10,12 @@ namespace ObveVex.BimCore.Filtering
     /// </summary>
     public class MultiCompositeElementFilter : IMultiCompositionFilter<Element>
     {
+        /// <inheritdoc />
+        public string Name { get; set; } = "Any of";
+
+        /// <inheritdoc />
+        public string Guid { get; set; } = "9A3F1C2E-5B7D-4E60-8C14-2D6B0A7E3F95";
+
         /// <summary>
         /// The filters of which one must pass.
         /// </summary>

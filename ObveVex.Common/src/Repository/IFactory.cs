@@ -5,5 +5,9 @@ namespace ObveVex.Repository.Data.Factory.Interfaces
     /// </summary>
     public interface IFactory<T>
     {
+        /// <summary>
+        /// A new object.
+        /// </summary>
+        T Construct();
     }
 }

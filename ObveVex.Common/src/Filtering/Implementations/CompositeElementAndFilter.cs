@@ -9,6 +9,12 @@ namespace ObveVex.Common.Filtering.Implementations
     /// </summary>
     public class CompositeElementAndFilter<T> : IMultiCompositionFilter<T>
     {
+        /// <inheritdoc />
+        public string Name { get; set; } = "All of";
+
+        /// <inheritdoc />
+        public string Guid { get; set; } = "5E0B7F5C-2A8D-4C1B-9C43-7A1E2F3D4B60";
+
         /// <summary>
         /// The filters an item must all pass.
         /// </summary>

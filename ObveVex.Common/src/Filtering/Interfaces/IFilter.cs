@@ -1,10 +1,14 @@
 namespace ObveVex.Common.Filtering.Interfaces
 {
     /// <summary>
-    /// Decides whether an item belongs to a set.
+    /// Decides whether an item belongs to a set; Name and Guid identify the filter.
     /// </summary>
     public interface IFilter<T>
     {
+        string Name { get; }
+
+        string Guid { get; }
+
         /// <summary>
         /// True when the item passes the filter.
         /// </summary>

@@ -25,6 +25,7 @@ namespace Autodesk.Revit.DB
     /// <summary>Looks at a transaction's failures before they are shown.</summary>
     public interface IFailuresPreprocessor
     {
+        FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor);
     }
 
     /// <summary>Identifies a kind of failure.</summary>
