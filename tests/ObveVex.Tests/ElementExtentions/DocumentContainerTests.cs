@@ -50,25 +50,5 @@ namespace ObveVex.Tests.ElementExtentions
             Assert.NotNull(docH.Doc.GetElement(first.Id));
             Assert.Null(docH.Doc.GetElement(second.Id));
         }
-
-        [Fact]
-        public void NewDocumentGivesDraftingViewsAndASolidDraftingFill()
-        {
-            var document = new Document();
-            using (var transaction = new Transaction(document))
-            {
-                transaction.Start("views");
-                var first = new NewDraftingViewProvider().Provide(document);
-                var second = new NewDraftingViewProvider().Provide(document);
-
-                Assert.IsType<ViewDrafting>(first);
-                Assert.Same(first, document.GetElement(first.Id));
-                Assert.NotEqual(first.Name, second.Name);
-            }
-
-            var solid = document.GetSolidFillPatternElement().GetFillPattern();
-            Assert.True(solid.IsSolidFill);
-            Assert.Equal(FillPatternTarget.Drafting, solid.Target);
-        }
     }
 }

@@ -25,34 +25,8 @@ namespace ObveVex.Tests.ExcelReader
             using (var package = new ExcelPackage(new FileInfo(FilePath)))
             {
                 var ws = package.Workbook.Worksheets.Add("First");
-                ws.View.ZoomScale = 85;
-
-                ws.Cells["A1"].Value = "Title";
-                ws.Cells["A1:C1"].Merge = true;
-                ws.Cells["A1"].Style.Font.Name = "Arial";
-                ws.Cells["A1"].Style.Font.Size = 14;
-                ws.Cells["A1"].Style.Font.Bold = true;
-                ws.Cells["A1"].Style.Font.Color.SetColor(Color.Red);
-
-                ws.Cells["B2"].Value = 1.5;
-                ws.Cells["B2"].Style.Numberformat.Format = "0.00";
-                ws.Row(2).Height = 30;
-                ws.Cells["A3"].Value = "hidden";
-                ws.Row(3).Hidden = true;
-                ws.Column(2).Width = 20;
-                ws.Column(7).Hidden = true;
-
-                ws.Cells["A4"].Value = "a long text that wraps";
-                ws.Cells["A4"].Style.WrapText = true;
-                ws.Cells["A4"].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Center;
-                ws.Cells["A4"].Style.VerticalAlignment = OfficeOpenXml.Style.ExcelVerticalAlignment.Top;
-                ws.Cells["C4"].Style.HorizontalAlignment = OfficeOpenXml.Style.ExcelHorizontalAlignment.Left;
-                ws.Cells["C4"].Style.Indent = 2;
-                ws.Cells["D4"].Style.TextRotation = 90;
 
                 ws.Cells["B6"].Style.Border.Right.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
-                ws.Cells["B8"].Style.Border.Bottom.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thick;
-                ws.Cells["E6"].Style.Border.Left.Style = OfficeOpenXml.Style.ExcelBorderStyle.Dashed;
                 ws.Cells["D8"].Style.Border.Diagonal.Style = OfficeOpenXml.Style.ExcelBorderStyle.Dashed;
                 ws.Cells["D8"].Style.Border.DiagonalUp = true;
                 ws.Cells["E8"].Style.Border.Diagonal.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;

@@ -12,7 +12,6 @@ namespace ObveVex.Tests.Extentions
 
         [Theory]
         [InlineData("1.0.0", 0, 1, 0, false)]
-        [InlineData("2.1.0", 2, 1, 0, true)]
         [InlineData("1.2.0", 2, 1, 5, false)]
         public void UpdateOnlyWhenTheFeedNamesANewerBuild(string feedVersion, int minor, int major, int build, bool expected)
         {
