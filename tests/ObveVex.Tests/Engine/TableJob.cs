@@ -46,9 +46,6 @@ namespace ObveVex.Tests.Engine
             set => Window.FillColorImportModel.ImportCellFillColors = value;
         }
 
-        /// <summary>The styles mapping of the last Draw.</summary>
-        public StylesMappingInfo Styles { get; private set; }
-
         /// <summary>Reads the file and offers its sheets, as choosing it in the window does.</summary>
         public List<ESheetInfoVm> Open(string filePath)
         {
@@ -63,12 +60,12 @@ namespace ObveVex.Tests.Engine
             var selected = SheetsModel.Sheets.Where(s => s.IsSelected).ToList();
             var tableBuilder = Field<ITableBuilder>("_tableBuilder");
             DocH.StartTransaction("Excel2R");
-            Styles = StylesModel.Provide(new StylesMappingCalculationInfo { SheetInfos = selected.Select(x => x.SheetInfo).ToList() });
+            var styles = StylesModel.Provide(new StylesMappingCalculationInfo { SheetInfos = selected.Select(x => x.SheetInfo).ToList() });
             var views = new List<ViewAndSettings>();
             foreach (var sheet in selected)
             {
                 var v = sheet.Provide();
-                if (tableBuilder.Provide(new TableDrawSettings { V = v, SheetInfo = sheet.SheetInfo, StylesMapping = Styles, FillRegions = ImportCellFillColors }))
+                if (tableBuilder.Provide(new TableDrawSettings { V = v, SheetInfo = sheet.SheetInfo, StylesMapping = styles, FillRegions = ImportCellFillColors }))
                 {
                     views.Add(v);
                 }
