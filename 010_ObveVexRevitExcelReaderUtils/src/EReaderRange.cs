@@ -4,14 +4,15 @@ using OfficeOpenXml;
 namespace ObveVex.Revit.ExcelReader
 {
     /// <summary>
-    /// A cell or a range of cells, over EPPlus's ExcelRange.
+    /// A cell or a range of cells, over EPPlus's ExcelRange; Start and End come from its address.
     /// </summary>
-    public class EReaderRange
+    public class EReaderRange : EReaderAddress
     {
         private readonly ExcelRange _range;
         private readonly EReaderWsheet _sheet;
 
         internal EReaderRange(ExcelRange range, EReaderWsheet sheet)
+            : base(range)
         {
             _range = range;
             _sheet = sheet;
@@ -48,16 +49,6 @@ namespace ObveVex.Revit.ExcelReader
         /// The address, such as "B2" or "B2:D4".
         /// </summary>
         public string Address => _range.Address;
-
-        /// <summary>
-        /// The top left cell.
-        /// </summary>
-        public EReaderCellAddress Start => new EReaderCellAddress(_range.Start);
-
-        /// <summary>
-        /// The bottom right cell.
-        /// </summary>
-        public EReaderCellAddress End => new EReaderCellAddress(_range.End);
 
         /// <summary>
         /// The worksheet holding the range.
