@@ -10,9 +10,6 @@ namespace ObveVex.Licensing
     {
         private const string PermutationShortCode = "tools4bim";
 
-        private static readonly Lazy<IProductContext> _tools4Bim2024 =
-            new Lazy<IProductContext>(() => AgentContext.For(PermutationShortCode).CreateTools4Bim_2024ProductContext());
-
         /// <summary>Runs the check; valid when it completes, not valid when it throws.</summary>
         public static bool IsSpLicenceValid(Action check)
         {
@@ -30,7 +27,7 @@ namespace ObveVex.Licensing
         /// <summary>Throws unless the TOOLS 4 BIM 2024 product holds a valid licence.</summary>
         public static void CheckForExcel2RLicense()
         {
-            if (!_tools4Bim2024.Value.Licenses.Valid().Any())
+            if (!AgentContext.For(PermutationShortCode).CreateTools4Bim_2024ProductContext().Licenses.Valid().Any())
             {
                 throw new UnauthorizedAccessException("No valid TOOLS 4 BIM 2024 licence for Excel2R.");
             }
