@@ -12,11 +12,6 @@ namespace ObveVex.Geometry
         /// </summary>
         public static Line NewLineBound(XYZ startPoint, XYZ endPoint)
         {
-            if (startPoint == null || endPoint == null)
-            {
-                return null;
-            }
-
             try
             {
                 return Line.CreateBound(startPoint, endPoint);

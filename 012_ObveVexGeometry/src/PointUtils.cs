@@ -14,16 +14,10 @@ namespace ObveVex.Geometry
         internal const double Tolerance = 1e-9;
 
         /// <summary>
-        /// True when each coordinate of the two points differs by no more than the tolerance; false when
-        /// either point is null.
+        /// True when each coordinate of the two points differs by no more than the tolerance.
         /// </summary>
         public static bool IsTwoPointsEqualByDoubleComparison(this XYZ point1, XYZ point2, double tolerance)
         {
-            if (point1 == null || point2 == null)
-            {
-                return false;
-            }
-
             return Math.Abs(point1.X - point2.X) <= tolerance
                 && Math.Abs(point1.Y - point2.Y) <= tolerance
                 && Math.Abs(point1.Z - point2.Z) <= tolerance;

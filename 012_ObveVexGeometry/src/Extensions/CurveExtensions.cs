@@ -12,11 +12,6 @@ namespace ObveVex.Geometry.Extensions
         /// </summary>
         public static bool AreEqualInAnyDirection(this Curve curve, Curve other)
         {
-            if (curve == null || other == null)
-            {
-                return false;
-            }
-
             var start = curve.GetEndPoint(0);
             var end = curve.GetEndPoint(1);
             var otherStart = other.GetEndPoint(0);
