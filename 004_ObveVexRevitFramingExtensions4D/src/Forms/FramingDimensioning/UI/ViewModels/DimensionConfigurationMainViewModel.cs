@@ -11,7 +11,7 @@ namespace ObveVex.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMod
         /// Called once the window has loaded. The configurations it would fill in are the framing
         /// tool's, which are not part of this build, so there is nothing to load yet.
         /// </summary>
-        public virtual void Load()
+        public void Load()
         {
         }
     }
