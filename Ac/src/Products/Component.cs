@@ -72,14 +72,14 @@ namespace Ac.Products
         {
             foreach (var parameter in owner.Elements("Parameter"))
             {
-                _values[(string)parameter.Attribute("Name") ?? ""] = (string)parameter.Attribute("Value") ?? "";
+                _values[(string)parameter.Attribute("Name")] = (string)parameter.Attribute("Value");
             }
         }
 
         /// <summary>The value of the parameter, or null when it is not defined.</summary>
         public string GetValue(string name)
         {
-            return name != null && _values.TryGetValue(name, out var value) ? value : null;
+            return _values.TryGetValue(name, out var value) ? value : null;
         }
     }
 }

@@ -61,8 +61,7 @@ namespace Ac.Products
         public static InstalledPackageBase GetInstalledPackage(Package package, string assemblyPath)
         {
             var installed = Package.LoadFrom(Path.GetDirectoryName(assemblyPath));
-            if (package == null || installed == null
-                || !string.Equals(installed.Definition.Id, package.Definition.Id, StringComparison.OrdinalIgnoreCase))
+            if (installed == null || !string.Equals(installed.Definition.Id, package.Definition.Id, StringComparison.OrdinalIgnoreCase))
             {
                 return null;
             }

@@ -54,7 +54,7 @@ namespace Ac.Products
         /// <summary>Reads the definition in the folder; null when there is none.</summary>
         internal static Package LoadFrom(string folder)
         {
-            var path = Path.Combine(folder ?? "", DefinitionFileName);
+            var path = Path.Combine(folder, DefinitionFileName);
             if (!File.Exists(path))
             {
                 return null;
