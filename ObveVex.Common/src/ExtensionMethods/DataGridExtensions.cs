@@ -18,7 +18,7 @@ namespace ObveVex.Common.ExtensionMethods
         public static void SelectRowByKeyPress(this DataGrid dataGrid, Key key)
         {
             var letter = KeyToChar(key);
-            if (letter == null || dataGrid.Items.Count == 0)
+            if (letter == null)
             {
                 return;
             }

@@ -1,6 +1,6 @@
-using System.Diagnostics;
 using System.Windows;
 using System.Windows.Input;
+using ObveVex.Utilities.WebUtils;
 
 namespace ObveVex.Common.UI
 {
@@ -12,9 +12,7 @@ namespace ObveVex.Common.UI
         /// <summary>Opens the URL in the browser when Help is invoked in the window.</summary>
         public static void SetWindowHelpCommand(Window window, string url)
         {
-            window.CommandBindings.Add(new CommandBinding(
-                ApplicationCommands.Help,
-                (sender, e) => Process.Start(new ProcessStartInfo(url) { UseShellExecute = true })));
+            window.CommandBindings.Add(new CommandBinding(ApplicationCommands.Help, (sender, e) => HttpLinkLauncher.OpenLink(url)));
         }
     }
 }

@@ -5,8 +5,14 @@ namespace ObveVex.Common.Filtering.Interfaces
     /// </summary>
     public interface IFilter<T>
     {
+        /// <summary>
+        /// The filter's name.
+        /// </summary>
         string Name { get; }
 
+        /// <summary>
+        /// The filter's identifier.
+        /// </summary>
         string Guid { get; }
 
         /// <summary>
