@@ -12,7 +12,7 @@ namespace ObveVex.CommonControls.UI.ReportViews
         public ProcessedElementsWithWarningsReportView()
         {
             InitializeComponent();
-            buttonOk.Content = Localization.GetString("buttonOK", "OK");
+            buttonOk.Content = Localization.GetString("buttonOk");
         }
 
         private void ButtonOk_Click(object sender, RoutedEventArgs e)

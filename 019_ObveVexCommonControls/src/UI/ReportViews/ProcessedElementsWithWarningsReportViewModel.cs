@@ -31,7 +31,7 @@ namespace ObveVex.CommonControls.UI.ReportViews
             Processed = processed;
             NotProcessed = notProcessed;
             Note = note;
-            Items = items ?? new List<SimpleReportItemViewModel>();
+            Items = items;
         }
 
         /// <summary>Gets the heading of the report.</summary>
