@@ -64,7 +64,7 @@ namespace ObveVex.Utilities.AppDomainUtils
         public static string GetHelpAdress(Component component)
         {
             var name = Get("ComponentName");
-            return name != null && name == component?.Definition.Name ? Get("HelpAddress") : null;
+            return name != null && name == component.Definition.Name ? Get("HelpAddress") : null;
         }
 
         /// <summary>Whether the running component belongs to Wood Framing, CLT or Smart Documentation.</summary>
