@@ -9,11 +9,6 @@ namespace ObveVex.Wpf.Extensions.ObservableCollections
     /// </summary>
     public class ObservableCollectionWithItemChangeEvent<T> : ObservableCollection<T> where T : INotifyPropertyChanged
     {
-        /// <summary>Creates an empty collection.</summary>
-        public ObservableCollectionWithItemChangeEvent()
-        {
-        }
-
         /// <summary>Creates the collection with the items, listening to each.</summary>
         public ObservableCollectionWithItemChangeEvent(IEnumerable<T> items) : base(items)
         {
