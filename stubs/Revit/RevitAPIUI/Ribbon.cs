@@ -70,8 +70,6 @@ namespace Autodesk.Revit.UI
     /// <summary>What every ribbon item has.</summary>
     public abstract class RibbonItem
     {
-        private ContextualHelp _contextualHelp;
-
         internal RibbonItem(RibbonItemData data)
         {
             Name = data.Name;
@@ -84,9 +82,9 @@ namespace Autodesk.Revit.UI
 
         public string ToolTip { get; set; }
 
+        /// <summary>The stand-in shows no help, so the help is not kept.</summary>
         public void SetContextualHelp(ContextualHelp contextualHelp)
         {
-            _contextualHelp = contextualHelp;
         }
     }
 

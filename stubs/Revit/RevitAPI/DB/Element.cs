@@ -122,11 +122,9 @@ namespace Autodesk.Revit.DB
     /// <summary>The kind of value a parameter holds.</summary>
     public enum StorageType
     {
-        None,
         Integer,
         Double,
-        String,
-        ElementId
+        String
     }
 
     /// <summary>A value of an element, typed by its storage type.</summary>

@@ -9,17 +9,13 @@ namespace Autodesk.Revit.DB
     public enum FailureProcessingResult
     {
         Continue,
-        ProceedWithCommit,
-        WaitForUserInput,
         ProceedWithRollBack
     }
 
     /// <summary>Ways of resolving a failure.</summary>
     public enum FailureResolutionType
     {
-        Invalid,
-        Default,
-        DeleteElements
+        Default
     }
 
     /// <summary>Looks at a transaction's failures before they are shown.</summary>
@@ -28,25 +24,12 @@ namespace Autodesk.Revit.DB
         FailureProcessingResult PreprocessFailures(FailuresAccessor failuresAccessor);
     }
 
-    /// <summary>Identifies a kind of failure.</summary>
-    public class FailureDefinitionId : IEquatable<FailureDefinitionId>
+    /// <summary>Identifies a kind of failure; each kind has one instance here, so ids compare by reference.</summary>
+    public class FailureDefinitionId
     {
         public FailureDefinitionId(Guid guid)
         {
-            Guid = guid;
         }
-
-        internal Guid Guid { get; }
-
-        public bool Equals(FailureDefinitionId other) => !(other is null) && other.Guid == Guid;
-
-        public override bool Equals(object obj) => Equals(obj as FailureDefinitionId);
-
-        public override int GetHashCode() => Guid.GetHashCode();
-
-        public static bool operator ==(FailureDefinitionId a, FailureDefinitionId b) => a is null ? b is null : a.Equals(b);
-
-        public static bool operator !=(FailureDefinitionId a, FailureDefinitionId b) => !(a == b);
     }
 
     /// <summary>Ids of Revit's own failures.</summary>

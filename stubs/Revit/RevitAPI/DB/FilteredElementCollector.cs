@@ -13,7 +13,7 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector(Document document)
         {
-            _elements = document.Elements.OrderBy(e => e.Id).ToList();
+            _elements = document.Elements.OrderBy(e => e.Id.Value).ToList();
         }
 
         /// <summary>Keeps elements of the class or of classes derived from it.</summary>

@@ -1,7 +1,6 @@
 // Stand-in for the Revit API (RevitAPI.dll): points, lines, curve loops and boxes, answered from their inputs.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
@@ -36,11 +35,6 @@ namespace Autodesk.Revit.DB
         public static XYZ operator -(XYZ left, XYZ right) => new XYZ(left.X - right.X, left.Y - right.Y, left.Z - right.Z);
 
         public static XYZ operator *(XYZ left, double value) => new XYZ(left.X * value, left.Y * value, left.Z * value);
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:0.000000000}, {1:0.000000000}, {2:0.000000000})", X, Y, Z);
-        }
     }
 
     /// <summary>A box given by its lowest and highest corners.</summary>

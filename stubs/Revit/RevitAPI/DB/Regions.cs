@@ -5,30 +5,25 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    /// <summary>Whether a fill pattern is for drafting or for model surfaces.</summary>
+    /// <summary>What a fill pattern is for: only drafting is asked for.</summary>
     public enum FillPatternTarget
     {
-        Drafting,
-        Model
+        Drafting
     }
 
     /// <summary>How a fill pattern is aligned.</summary>
     public enum FillPatternHostOrientation
     {
-        ToView,
-        ToHost
+        ToView
     }
 
     /// <summary>A fill pattern's definition.</summary>
     public class FillPattern
     {
-        private readonly FillPatternHostOrientation _orientation;
-
         public FillPattern(string name, FillPatternTarget target, FillPatternHostOrientation orientation)
         {
             Name = name;
             Target = target;
-            _orientation = orientation;
         }
 
         internal string Name { get; }
@@ -124,12 +119,10 @@ namespace Autodesk.Revit.DB
     public class FilledRegion : Element
     {
         private readonly ElementId _typeId;
-        private readonly List<CurveLoop> _boundaries;
 
-        private FilledRegion(ElementId typeId, IEnumerable<CurveLoop> boundaries)
+        private FilledRegion(ElementId typeId)
         {
             _typeId = typeId;
-            _boundaries = boundaries.ToList();
         }
 
         /// <summary>Makes a region in a view, bounded by closed curve loops.</summary>
@@ -145,7 +138,7 @@ namespace Autodesk.Revit.DB
                 throw new ArgumentException("The boundaries must be closed curve loops.", nameof(boundaries));
             }
 
-            return document.Add(new FilledRegion(typeId, boundaries) { OwnerViewId = viewId });
+            return document.Add(new FilledRegion(typeId) { OwnerViewId = viewId });
         }
 
         /// <summary>The id of the region's filled region type.</summary>

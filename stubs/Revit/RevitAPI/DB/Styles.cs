@@ -13,11 +13,10 @@ namespace Autodesk.Revit.DB
         OST_Lines = -2000051
     }
 
-    /// <summary>Projection or cut graphics.</summary>
+    /// <summary>Which graphics of a category: only projection is asked for.</summary>
     public enum GraphicsStyleType
     {
-        Projection,
-        Cut
+        Projection
     }
 
     /// <summary>A red, green and blue colour.</summary>
@@ -116,7 +115,7 @@ namespace Autodesk.Revit.DB
 
         public GraphicsStyle GetGraphicsStyle(GraphicsStyleType graphicsStyleType)
         {
-            return graphicsStyleType == GraphicsStyleType.Projection ? Style : null;
+            return Style;
         }
 
         public void SetLineWeight(int lineWeight, GraphicsStyleType graphicsStyleType)

@@ -4,14 +4,12 @@ namespace Autodesk.Revit.DB
     /// <summary>The unit system a document shows.</summary>
     public enum DisplayUnit
     {
-        IMPERIAL,
         METRIC
     }
 
-    /// <summary>Imperial or metric.</summary>
+    /// <summary>Unit systems: only metric is asked for.</summary>
     public enum UnitSystem
     {
-        Imperial,
         Metric
     }
 

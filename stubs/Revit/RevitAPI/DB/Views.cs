@@ -7,7 +7,6 @@ namespace Autodesk.Revit.DB
     /// <summary>Kinds of views.</summary>
     public enum ViewType
     {
-        Undefined,
         FloorPlan,
         DraftingView,
         Legend
@@ -16,10 +15,7 @@ namespace Autodesk.Revit.DB
     /// <summary>Families of view types.</summary>
     public enum ViewFamily
     {
-        Invalid,
-        FloorPlan,
-        Drafting,
-        Legend
+        Drafting
     }
 
     /// <summary>A view of the project.</summary>

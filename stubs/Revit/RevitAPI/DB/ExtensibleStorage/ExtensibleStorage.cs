@@ -10,9 +10,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
     /// <summary>Who may read or write a schema's entities.</summary>
     public enum AccessLevel
     {
-        Public,
-        Vendor,
-        Application
+        Public
     }
 
     /// <summary>Defines a schema (access and documentation are kept on the builder only).</summary>
