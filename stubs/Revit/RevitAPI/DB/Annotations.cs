@@ -96,12 +96,7 @@ namespace Autodesk.Revit.DB
         public XYZ Coord
         {
             get => _coord;
-            set
-            {
-                var old = _coord;
-                Changing(() => _coord = old);
-                _coord = value;
-            }
+            set => Change(_coord, value, v => _coord = v);
         }
 
         /// <summary>The width of the text area; a note whose width was never set is as wide as its longest line.</summary>
@@ -115,9 +110,7 @@ namespace Autodesk.Revit.DB
                     throw new ArgumentOutOfRangeException(nameof(value));
                 }
 
-                var old = _width;
-                Changing(() => _width = old);
-                _width = value;
+                Change(_width, value, v => _width = v);
             }
         }
 

@@ -27,9 +27,7 @@ namespace Autodesk.Revit.DB
                     throw new ArgumentException("A line style is a graphics style.", nameof(value));
                 }
 
-                var old = _lineStyle;
-                Changing(() => _lineStyle = old);
-                _lineStyle = value;
+                Change(_lineStyle, value, v => _lineStyle = v);
             }
         }
     }

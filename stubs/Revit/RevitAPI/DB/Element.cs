@@ -23,12 +23,7 @@ namespace Autodesk.Revit.DB
         public string Name
         {
             get => _name;
-            set
-            {
-                var old = _name;
-                Changing(() => _name = old);
-                _name = value;
-            }
+            set => Change(_name, value, v => _name = v);
         }
 
         /// <summary>The view that owns this element (annotations, detail items); invalid for model elements.</summary>
@@ -59,7 +54,7 @@ namespace Autodesk.Revit.DB
 
             var guid = entity.Schema.GUID;
             var had = _entities.TryGetValue(guid, out var old);
-            Changing(() =>
+            Document?.Record(() =>
             {
                 if (had)
                 {
@@ -78,10 +73,11 @@ namespace Autodesk.Revit.DB
             _parameters[parameterId] = new Parameter(this, storageType, value);
         }
 
-        /// <summary>Logs the undo of a change when the element belongs to a document.</summary>
-        internal void Changing(Action undo)
+        /// <summary>Sets a value through the setter; when the element belongs to a document, logs setting the old one back.</summary>
+        internal void Change<T>(T old, T value, Action<T> set)
         {
-            Document?.Record(undo);
+            Document?.Record(() => set(old));
+            set(value);
         }
 
         /// <summary>A detached copy with its own parameters and no entities, for duplicating types.</summary>
@@ -162,9 +158,7 @@ namespace Autodesk.Revit.DB
                 throw new InvalidOperationException($"The parameter holds {StorageType}, not {storageType}.");
             }
 
-            var old = Value;
-            _element.Changing(() => Value = old);
-            Value = value;
+            _element.Change(Value, value, v => Value = v);
             return true;
         }
     }

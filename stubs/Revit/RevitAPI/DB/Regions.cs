@@ -73,45 +73,25 @@ namespace Autodesk.Revit.DB
         public Color ForegroundPatternColor
         {
             get => _foregroundPatternColor;
-            set
-            {
-                var old = _foregroundPatternColor;
-                Changing(() => _foregroundPatternColor = old);
-                _foregroundPatternColor = value;
-            }
+            set => Change(_foregroundPatternColor, value, v => _foregroundPatternColor = v);
         }
 
         public Color BackgroundPatternColor
         {
             get => _backgroundPatternColor;
-            set
-            {
-                var old = _backgroundPatternColor;
-                Changing(() => _backgroundPatternColor = old);
-                _backgroundPatternColor = value;
-            }
+            set => Change(_backgroundPatternColor, value, v => _backgroundPatternColor = v);
         }
 
         public ElementId ForegroundPatternId
         {
             get => _foregroundPatternId;
-            set
-            {
-                var old = _foregroundPatternId;
-                Changing(() => _foregroundPatternId = old);
-                _foregroundPatternId = value;
-            }
+            set => Change(_foregroundPatternId, value, v => _foregroundPatternId = v);
         }
 
         public ElementId BackgroundPatternId
         {
             get => _backgroundPatternId;
-            set
-            {
-                var old = _backgroundPatternId;
-                Changing(() => _backgroundPatternId = old);
-                _backgroundPatternId = value;
-            }
+            set => Change(_backgroundPatternId, value, v => _backgroundPatternId = v);
         }
     }
 

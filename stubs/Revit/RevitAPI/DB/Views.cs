@@ -41,9 +41,7 @@ namespace Autodesk.Revit.DB
                     throw new ArgumentOutOfRangeException(nameof(value));
                 }
 
-                var old = _scale;
-                Changing(() => _scale = old);
-                _scale = value;
+                Change(_scale, value, v => _scale = v);
             }
         }
     }
