@@ -80,14 +80,11 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    /// <summary>A category or subcategory with its line graphics.</summary>
+    /// <summary>A category or subcategory; the stand-in draws nothing, so its line weight and pattern are not kept.</summary>
     public class Category
     {
         private readonly Document _document;
         private readonly List<Category> _subcategories = new List<Category>();
-        private Color _lineColor = new Color(0, 0, 0);
-        private int _lineWeight = 1;
-        private ElementId _linePatternId = ElementId.InvalidElementId;
 
         internal Category(Document document, string name)
         {
@@ -98,16 +95,7 @@ namespace Autodesk.Revit.DB
 
         internal string Name { get; }
 
-        public Color LineColor
-        {
-            get => _lineColor;
-            set
-            {
-                var old = _lineColor;
-                _document.Record(() => _lineColor = old);
-                _lineColor = value;
-            }
-        }
+        public Color LineColor { get; set; }
 
         public CategoryNameMap SubCategories => new CategoryNameMap(_subcategories);
 
@@ -120,21 +108,10 @@ namespace Autodesk.Revit.DB
 
         public void SetLineWeight(int lineWeight, GraphicsStyleType graphicsStyleType)
         {
-            if (lineWeight < 1 || lineWeight > 16)
-            {
-                throw new ArgumentOutOfRangeException(nameof(lineWeight));
-            }
-
-            var old = _lineWeight;
-            _document.Record(() => _lineWeight = old);
-            _lineWeight = lineWeight;
         }
 
         public void SetLinePatternId(ElementId linePatternId, GraphicsStyleType graphicsStyleType)
         {
-            var old = _linePatternId;
-            _document.Record(() => _linePatternId = old);
-            _linePatternId = linePatternId;
         }
 
         internal void AddSubcategory(Category subcategory)

@@ -1,9 +1,7 @@
 // Stand-in for the Revit API (RevitAPI.dll): extensible storage. Schemas live for the session; entities of a
 // schema are kept on elements (Element.GetEntity/SetEntity). Only map fields are offered.
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Autodesk.Revit.DB.ExtensibleStorage
 {
@@ -13,95 +11,49 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         Public
     }
 
-    /// <summary>Defines a schema (access and documentation are kept on the builder only).</summary>
+    /// <summary>Defines a schema: its GUID and fields (access, vendor, name and documentation are not kept).</summary>
     public class SchemaBuilder
     {
         private readonly Guid _guid;
-        private readonly List<FieldBuilder> _fields = new List<FieldBuilder>();
-        private string _schemaName;
-        private string _vendorId;
-        private string _documentation;
-        private AccessLevel _readAccessLevel;
-        private AccessLevel _writeAccessLevel;
+        private readonly List<Field> _fields = new List<Field>();
 
         public SchemaBuilder(Guid guid)
         {
             _guid = guid;
         }
 
-        public SchemaBuilder SetReadAccessLevel(AccessLevel readAccessLevel)
-        {
-            _readAccessLevel = readAccessLevel;
-            return this;
-        }
+        public SchemaBuilder SetReadAccessLevel(AccessLevel readAccessLevel) => this;
 
-        public SchemaBuilder SetWriteAccessLevel(AccessLevel writeAccessLevel)
-        {
-            _writeAccessLevel = writeAccessLevel;
-            return this;
-        }
+        public SchemaBuilder SetWriteAccessLevel(AccessLevel writeAccessLevel) => this;
 
-        public SchemaBuilder SetVendorId(string vendorId)
-        {
-            _vendorId = vendorId;
-            return this;
-        }
+        public SchemaBuilder SetVendorId(string vendorId) => this;
 
-        public SchemaBuilder SetSchemaName(string schemaName)
-        {
-            _schemaName = schemaName;
-            return this;
-        }
+        public SchemaBuilder SetSchemaName(string schemaName) => this;
 
-        public SchemaBuilder SetDocumentation(string documentation)
-        {
-            _documentation = documentation;
-            return this;
-        }
+        public SchemaBuilder SetDocumentation(string documentation) => this;
 
         /// <summary>Adds a field holding a dictionary of keys to values.</summary>
         public FieldBuilder AddMapField(string fieldName, Type keyType, Type valueType)
         {
-            var field = new FieldBuilder(fieldName, keyType, valueType);
-            _fields.Add(field);
-            return field;
+            _fields.Add(new Field(fieldName, keyType, valueType));
+            return new FieldBuilder();
         }
 
         /// <summary>Registers the schema for the session; its GUID must not be taken.</summary>
         public Schema Finish()
         {
-            if (string.IsNullOrEmpty(_schemaName))
-            {
-                throw new InvalidOperationException("The schema has no name.");
-            }
-
-            return Schema.Register(_guid, _fields.ConvertAll(f => new Field(f.FieldName, f.KeyType, f.ValueType)));
+            return Schema.Register(_guid, _fields);
         }
     }
 
-    /// <summary>Defines a field of a schema.</summary>
+    /// <summary>Defines a field of a schema (its documentation is not kept).</summary>
     public class FieldBuilder
     {
-        private string _documentation;
-
-        internal FieldBuilder(string fieldName, Type keyType, Type valueType)
+        internal FieldBuilder()
         {
-            FieldName = fieldName;
-            KeyType = keyType;
-            ValueType = valueType;
         }
 
-        internal string FieldName { get; }
-
-        internal Type KeyType { get; }
-
-        internal Type ValueType { get; }
-
-        public FieldBuilder SetDocumentation(string documentation)
-        {
-            _documentation = documentation;
-            return this;
-        }
+        public FieldBuilder SetDocumentation(string documentation) => this;
     }
 
     /// <summary>The layout of data kept on elements, known by its GUID.</summary>
@@ -139,7 +91,6 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
                 }
 
                 var schema = new Schema(guid, fields);
-                fields.ForEach(f => f.Schema = schema);
                 Registered.Add(guid, schema);
                 return schema;
             }
@@ -152,25 +103,19 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
         internal Field(string fieldName, Type keyType, Type valueType)
         {
             FieldName = fieldName;
-            KeyType = keyType;
-            ValueType = valueType;
+            MapType = typeof(Dictionary<,>).MakeGenericType(keyType, valueType);
         }
 
         internal string FieldName { get; }
 
-        internal Schema Schema { get; set; }
-
-        internal Type KeyType { get; }
-
-        internal Type ValueType { get; }
-
-        internal Type MapType => typeof(Dictionary<,>).MakeGenericType(KeyType, ValueType);
+        /// <summary>The dictionary type the field holds.</summary>
+        internal Type MapType { get; }
     }
 
     /// <summary>Values of a schema's fields; values are copied in and out, as Revit does.</summary>
     public class Entity
     {
-        private readonly Dictionary<string, object> _values;
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
         internal Entity()
         {
@@ -178,8 +123,7 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public Entity(Schema schema)
         {
-            Schema = schema ?? throw new ArgumentNullException(nameof(schema));
-            _values = new Dictionary<string, object>();
+            Schema = schema;
         }
 
         internal Entity(Entity other)
@@ -194,31 +138,15 @@ namespace Autodesk.Revit.DB.ExtensibleStorage
 
         public T Get<T>(Field field)
         {
-            CheckField(field);
             _values.TryGetValue(field.FieldName, out var value);
             return (T)Activator.CreateInstance(field.MapType, value ?? Activator.CreateInstance(field.MapType));
         }
 
-        public T Get<T>(string fieldName) => Get<T>(Schema?.GetField(fieldName));
+        public T Get<T>(string fieldName) => Get<T>(Schema.GetField(fieldName));
 
         public void Set<T>(Field field, T value)
         {
-            CheckField(field);
-            var fits = field.MapType == typeof(T) || field.MapType.GetInterfaces().Contains(typeof(T));
-            if (!fits || !(value is IDictionary))
-            {
-                throw new ArgumentException("The value's type does not match the field.", nameof(value));
-            }
-
             _values[field.FieldName] = Activator.CreateInstance(field.MapType, value);
-        }
-
-        private void CheckField(Field field)
-        {
-            if (!IsValid() || field == null || field.Schema != Schema)
-            {
-                throw new ArgumentException("The field does not belong to the entity's schema.", nameof(field));
-            }
         }
     }
 }
