@@ -1,5 +1,4 @@
 // Stand-in for the Revit API (RevitAPI.dll): the creation methods a document offers through Document.Create.
-using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 
@@ -18,11 +17,6 @@ namespace Autodesk.Revit.Creation
         /// <summary>Draws a bound curve in a view, with the "Thin Lines" style.</summary>
         public DetailCurve NewDetailCurve(View view, Curve geometryCurve)
         {
-            if (view == null || _document.GetElement(view.Id) != view || geometryCurve == null || !geometryCurve.IsBound)
-            {
-                throw new ArgumentException("The view must belong to the document and the curve must be bound.");
-            }
-
             var curve = new DetailCurve(geometryCurve) { OwnerViewId = view.Id };
             _document.Add(curve);
             var thinLines = _document.Settings.Categories[BuiltInCategory.OST_Lines]?.SubCategories.FirstOrDefault(c => c.Name == "Thin Lines");

@@ -26,7 +26,7 @@ namespace Autodesk.Revit.DB
             TypeId = typeId;
         }
 
-        public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
+        public ElementId TypeId { get; set; }
 
         public HorizontalTextAlignment HorizontalAlignment { get; set; }
 
@@ -57,9 +57,9 @@ namespace Autodesk.Revit.DB
         private XYZ _coord;
         private double? _width;
 
-        private TextNote(ElementId typeId, XYZ coord, string text, TextNoteOptions options)
+        private TextNote(XYZ coord, string text, TextNoteOptions options)
         {
-            _typeId = typeId;
+            _typeId = options.TypeId;
             _coord = coord;
             Text = text;
             _alignment = options.HorizontalAlignment;
@@ -68,23 +68,12 @@ namespace Autodesk.Revit.DB
 
         public static TextNote Create(Document document, ElementId viewId, XYZ position, string text, TextNoteOptions options)
         {
-            if (!(document.GetElement(viewId) is View))
-            {
-                throw new ArgumentException("The id is not a view of the document.", nameof(viewId));
-            }
-
-            if (!(document.GetElement(options?.TypeId) is TextNoteType))
-            {
-                throw new ArgumentException("The options name no text note type.", nameof(options));
-            }
-
             if (string.IsNullOrEmpty(text))
             {
                 throw new ArgumentException("The text is empty.", nameof(text));
             }
 
-            var note = new TextNote(options.TypeId, position, text, options) { OwnerViewId = viewId };
-            return document.Add(note);
+            return document.Add(new TextNote(position, text, options) { OwnerViewId = viewId });
         }
 
         /// <summary>The note's text.</summary>

@@ -1,6 +1,4 @@
 // Stand-in for the Revit API (RevitAPI.dll): elements drawn from a curve (detail lines).
-using System;
-
 namespace Autodesk.Revit.DB
 {
     /// <summary>An element drawn along a curve.</summary>
@@ -20,15 +18,7 @@ namespace Autodesk.Revit.DB
         public Element LineStyle
         {
             get => _lineStyle;
-            set
-            {
-                if (!(value is GraphicsStyle))
-                {
-                    throw new ArgumentException("A line style is a graphics style.", nameof(value));
-                }
-
-                Change(_lineStyle, value, v => _lineStyle = v);
-            }
+            set => Change(_lineStyle, value, v => _lineStyle = v);
         }
     }
 

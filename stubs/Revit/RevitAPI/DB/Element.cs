@@ -47,11 +47,6 @@ namespace Autodesk.Revit.DB
 
         public void SetEntity(Entity entity)
         {
-            if (entity == null || !entity.IsValid())
-            {
-                throw new ArgumentException("The entity is not valid.", nameof(entity));
-            }
-
             var guid = entity.Schema.GUID;
             var had = _entities.TryGetValue(guid, out var old);
             Document?.Record(() =>
@@ -145,19 +140,14 @@ namespace Autodesk.Revit.DB
 
         public string AsString() => Value as string;
 
-        public bool Set(double value) => Assign(StorageType.Double, value);
+        public bool Set(double value) => Assign(value);
 
-        public bool Set(int value) => Assign(StorageType.Integer, value);
+        public bool Set(int value) => Assign(value);
 
-        public bool Set(string value) => Assign(StorageType.String, value);
+        public bool Set(string value) => Assign(value);
 
-        private bool Assign(StorageType storageType, object value)
+        private bool Assign(object value)
         {
-            if (storageType != StorageType)
-            {
-                throw new InvalidOperationException($"The parameter holds {StorageType}, not {storageType}.");
-            }
-
             _element.Change(Value, value, v => Value = v);
             return true;
         }

@@ -47,11 +47,6 @@ namespace Autodesk.Revit.DB
 
         public static FillPatternElement Create(Document document, FillPattern fillPattern)
         {
-            if (document.Elements.OfType<FillPatternElement>().Any(p => p.Name == fillPattern.Name && p._pattern.Target == fillPattern.Target))
-            {
-                throw new ArgumentException("A fill pattern of that name and target exists.", nameof(fillPattern));
-            }
-
             return document.Add(new FillPatternElement(fillPattern));
         }
 
@@ -108,12 +103,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Makes a region in a view, bounded by closed curve loops.</summary>
         public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
         {
-            if (!(document.GetElement(typeId) is FilledRegionType) || !(document.GetElement(viewId) is View))
-            {
-                throw new ArgumentException("The type is not a filled region type or the view is not a view.");
-            }
-
-            if (boundaries == null || boundaries.Count == 0 || boundaries.Any(b => !b.IsClosed))
+            if (boundaries.Any(b => !b.IsClosed))
             {
                 throw new ArgumentException("The boundaries must be closed curve loops.", nameof(boundaries));
             }

@@ -21,7 +21,7 @@ namespace Autodesk.Revit.DB
 
         internal ChangeScope(Document document)
         {
-            _document = document ?? throw new ArgumentNullException(nameof(document));
+            _document = document;
         }
 
         public TransactionStatus GetStatus() => _status;

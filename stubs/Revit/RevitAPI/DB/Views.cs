@@ -1,5 +1,4 @@
 // Stand-in for the Revit API (RevitAPI.dll): views and view family types.
-using System;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
@@ -34,15 +33,7 @@ namespace Autodesk.Revit.DB
         public int Scale
         {
             get => _scale;
-            set
-            {
-                if (value < 1)
-                {
-                    throw new ArgumentOutOfRangeException(nameof(value));
-                }
-
-                Change(_scale, value, v => _scale = v);
-            }
+            set => Change(_scale, value, v => _scale = v);
         }
     }
 
@@ -56,11 +47,6 @@ namespace Autodesk.Revit.DB
         /// <summary>Makes a drafting view named "Drafting N" (the first N not yet used by a view).</summary>
         public static ViewDrafting Create(Document document, ElementId viewFamilyTypeId)
         {
-            if (!(document.GetElement(viewFamilyTypeId) is ViewFamilyType type) || type.ViewFamily != ViewFamily.Drafting)
-            {
-                throw new ArgumentException("The type is not a drafting view family type.", nameof(viewFamilyTypeId));
-            }
-
             var number = 1;
             while (document.Elements.OfType<View>().Any(v => v.Name == "Drafting " + number))
             {
