@@ -1,6 +1,5 @@
 // Stand-in for the Revit API (RevitAPIUI.dll): ribbon panels, buttons and their data, recorded in memory.
 // Images are System.Drawing images here (Revit uses WPF ImageSource), so nothing WPF loads under Mono.
-using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -35,28 +34,10 @@ namespace Autodesk.Revit.UI
 
         internal string TabName { get; }
 
-        /// <summary>Adds a push button or a pull-down button made from the data.</summary>
+        /// <summary>Adds a pull-down button made from the data (the only item the add-ins add to a panel).</summary>
         public RibbonItem AddItem(RibbonItemData itemData)
         {
-            if (_items.Any(i => i.Name == itemData.Name))
-            {
-                throw new ArgumentException($"Item {itemData.Name} already exists.", nameof(itemData));
-            }
-
-            RibbonItem item;
-            if (itemData is PushButtonData pushData)
-            {
-                item = new PushButton(pushData);
-            }
-            else if (itemData is PulldownButtonData pulldownData)
-            {
-                item = new PulldownButton(pulldownData);
-            }
-            else
-            {
-                throw new ArgumentException("Unsupported item data.", nameof(itemData));
-            }
-
+            var item = new PulldownButton((PulldownButtonData)itemData);
             _items.Add(item);
             return item;
         }
@@ -126,11 +107,6 @@ namespace Autodesk.Revit.UI
 
         public PushButton AddPushButton(PushButtonData buttonData)
         {
-            if (_items.Any(i => i.Name == buttonData.Name))
-            {
-                throw new ArgumentException($"Button {buttonData.Name} already exists.", nameof(buttonData));
-            }
-
             var button = new PushButton(buttonData);
             _items.Add(button);
             return button;
@@ -168,7 +144,7 @@ namespace Autodesk.Revit.UI
             Text = text;
         }
 
-        public string Text { get; set; }
+        public string Text { get; }
 
         public Image Image { get; set; }
 
@@ -183,9 +159,9 @@ namespace Autodesk.Revit.UI
             ClassName = className;
         }
 
-        public string AssemblyName { get; set; }
+        public string AssemblyName { get; }
 
-        public string ClassName { get; set; }
+        public string ClassName { get; }
     }
 
     public class PulldownButtonData : ButtonData

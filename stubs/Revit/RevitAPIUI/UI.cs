@@ -36,7 +36,7 @@ namespace Autodesk.Revit.UI
     {
         public UIApplication(Document document)
         {
-            ActiveUIDocument = document == null ? null : new UIDocument(document);
+            ActiveUIDocument = new UIDocument(document);
         }
 
         public UIDocument ActiveUIDocument { get; }
@@ -54,17 +54,7 @@ namespace Autodesk.Revit.UI
         /// <summary>Makes the view the document's active view.</summary>
         public void RequestViewChange(View view)
         {
-            if (view == null || Document.GetElement(view.Id) != view)
-            {
-                throw new System.ArgumentException("The view does not belong to the document.", nameof(view));
-            }
-
             Document.ActiveView = view;
         }
-    }
-
-    /// <summary>What Revit hands an add-in at start-up: the ribbon is made through it.</summary>
-    public partial class UIControlledApplication
-    {
     }
 }

@@ -1,11 +1,12 @@
-// Stand-in for the Revit API (RevitAPIUI.dll): the ribbon calls of UIControlledApplication, recorded in memory.
+// Stand-in for the Revit API (RevitAPIUI.dll): UIControlledApplication, whose ribbon calls are recorded in memory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.UI
 {
-    public partial class UIControlledApplication
+    /// <summary>What Revit hands an add-in at start-up: the ribbon is made through it.</summary>
+    public class UIControlledApplication
     {
         private readonly List<string> _ribbonTabs = new List<string>();
         private readonly List<RibbonPanel> _ribbonPanels = new List<RibbonPanel>();
@@ -16,11 +17,6 @@ namespace Autodesk.Revit.UI
         /// <summary>Adds a tab; a tab of that name must not exist yet.</summary>
         public void CreateRibbonTab(string tabName)
         {
-            if (string.IsNullOrWhiteSpace(tabName))
-            {
-                throw new ArgumentNullException(nameof(tabName));
-            }
-
             if (_ribbonTabs.Contains(tabName))
             {
                 throw new ArgumentException($"Tab {tabName} already exists.", nameof(tabName));
@@ -29,19 +25,9 @@ namespace Autodesk.Revit.UI
             _ribbonTabs.Add(tabName);
         }
 
-        /// <summary>Adds a panel to an existing tab; its name must be new in that tab.</summary>
+        /// <summary>Adds a panel to a tab.</summary>
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
-            if (!_ribbonTabs.Contains(tabName))
-            {
-                throw new ArgumentException($"Tab {tabName} does not exist.", nameof(tabName));
-            }
-
-            if (_ribbonPanels.Any(p => p.TabName == tabName && p.Name == panelName))
-            {
-                throw new ArgumentException($"Panel {panelName} already exists.", nameof(panelName));
-            }
-
             var panel = new RibbonPanel(tabName, panelName);
             _ribbonPanels.Add(panel);
             return panel;
