@@ -48,8 +48,8 @@ namespace Autodesk.Revit.DB
     public class TextNote : Element
     {
         /// <summary>Width of an average character and height of a line, as parts of the text size.</summary>
-        internal const double CharacterWidthFactor = 0.6;
-        internal const double LineHeightFactor = 1.5;
+        private const double CharacterWidthFactor = 0.6;
+        private const double LineHeightFactor = 1.5;
 
         private readonly ElementId _typeId;
         private readonly HorizontalTextAlignment _alignment;

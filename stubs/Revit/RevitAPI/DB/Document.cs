@@ -11,7 +11,7 @@ namespace Autodesk.Revit.DB
     {
         private readonly Dictionary<ElementId, Element> _elements = new Dictionary<ElementId, Element>();
         private readonly List<Action> _undo = new List<Action>();
-        private readonly List<KeyValuePair<object, int>> _openScopes = new List<KeyValuePair<object, int>>();
+        private readonly List<KeyValuePair<ChangeScope, int>> _openScopes = new List<KeyValuePair<ChangeScope, int>>();
         private long _nextId = 1;
         private bool _seeding = true;
         private bool _undoing;
@@ -94,7 +94,7 @@ namespace Autodesk.Revit.DB
         }
 
         /// <summary>Opens a transaction, sub-transaction or group inside the ones already open.</summary>
-        internal void Open(object scope)
+        internal void Open(ChangeScope scope)
         {
             var transactionOpen = _openScopes.Any(s => s.Key is Transaction);
             if ((scope is SubTransaction && !transactionOpen) || (!(scope is SubTransaction) && transactionOpen))
@@ -104,11 +104,11 @@ namespace Autodesk.Revit.DB
                     : "Starting a new transaction or group is not permitted while a transaction is open.");
             }
 
-            _openScopes.Add(new KeyValuePair<object, int>(scope, _undo.Count));
+            _openScopes.Add(new KeyValuePair<ChangeScope, int>(scope, _undo.Count));
         }
 
         /// <summary>Closes the innermost open scope; a rollback undoes every change made since it opened.</summary>
-        internal void Close(object scope, bool rollBack)
+        internal void Close(ChangeScope scope, bool rollBack)
         {
             if (_openScopes.Count == 0 || _openScopes[_openScopes.Count - 1].Key != scope)
             {
