@@ -12,16 +12,13 @@ namespace Prism.Events
         /// <inheritdoc />
         public TEventType GetEvent<TEventType>() where TEventType : EventBase, new()
         {
-            lock (_events)
+            if (!_events.TryGetValue(typeof(TEventType), out var existing))
             {
-                if (!_events.TryGetValue(typeof(TEventType), out var existing))
-                {
-                    existing = new TEventType();
-                    _events[typeof(TEventType)] = existing;
-                }
-
-                return (TEventType)existing;
+                existing = new TEventType();
+                _events[typeof(TEventType)] = existing;
             }
+
+            return (TEventType)existing;
         }
     }
 }

@@ -12,22 +12,13 @@ namespace Prism.Events
         /// <summary>Adds a subscriber.</summary>
         protected void InternalSubscribe(Delegate action)
         {
-            lock (_subscribers)
-            {
-                _subscribers.Add(action);
-            }
+            _subscribers.Add(action);
         }
 
-        /// <summary>Calls every subscriber on the publishing thread.</summary>
+        /// <summary>Calls the subscribers there are when it starts, on the publishing thread.</summary>
         protected void InternalPublish(Action<Delegate> invoke)
         {
-            Delegate[] subscribers;
-            lock (_subscribers)
-            {
-                subscribers = _subscribers.ToArray();
-            }
-
-            foreach (var subscriber in subscribers)
+            foreach (var subscriber in _subscribers.ToArray())
             {
                 invoke(subscriber);
             }
