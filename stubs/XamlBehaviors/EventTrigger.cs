@@ -1,38 +1,11 @@
-// Stand-in for Microsoft.Xaml.Behaviors.EventTrigger: fires on the named event of its element.
-using System;
-using System.Reflection;
-
+// Stand-in for Microsoft.Xaml.Behaviors.EventTrigger: the XAML that uses it names an event and gives it no
+// actions, so it only holds the event's name and attaches to nothing.
 namespace Microsoft.Xaml.Behaviors
 {
-    /// <summary>Runs its actions when the element raises the event named by EventName.</summary>
-    public class EventTrigger : TriggerBase
+    /// <summary>A trigger on the element's event named by EventName.</summary>
+    public class EventTrigger
     {
-        private EventInfo _event;
-        private Delegate _handler;
-
         /// <summary>Gets or sets the name of the element's event.</summary>
         public string EventName { get; set; }
-
-        /// <inheritdoc />
-        protected override void OnAttached()
-        {
-            _event = AssociatedObject.GetType().GetEvent(EventName)
-                ?? throw new ArgumentException($"The element has no event named '{EventName}'.");
-            var onEvent = typeof(EventTrigger).GetMethod(nameof(OnEvent), BindingFlags.Instance | BindingFlags.NonPublic);
-            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, onEvent);
-            _event.AddEventHandler(AssociatedObject, _handler);
-        }
-
-        /// <inheritdoc />
-        protected override void OnDetaching()
-        {
-            _event?.RemoveEventHandler(AssociatedObject, _handler);
-            _event = null;
-        }
-
-        private void OnEvent(object sender, EventArgs eventArgs)
-        {
-            InvokeActions(eventArgs);
-        }
     }
 }

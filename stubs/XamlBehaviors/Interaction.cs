@@ -16,7 +16,7 @@ namespace Microsoft.Xaml.Behaviors
             var triggers = (TriggerCollection)obj.GetValue(TriggersProperty);
             if (triggers == null)
             {
-                triggers = new TriggerCollection(obj);
+                triggers = new TriggerCollection();
                 obj.SetValue(TriggersProperty, triggers);
             }
 

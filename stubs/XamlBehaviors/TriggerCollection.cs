@@ -1,31 +1,13 @@
-// Stand-in for Microsoft.Xaml.Behaviors.TriggerCollection: attaches each added trigger to the owner.
+// Stand-in for Microsoft.Xaml.Behaviors.TriggerCollection: the triggers XAML adds to an element.
 using System.Collections.ObjectModel;
-using System.Windows;
 
 namespace Microsoft.Xaml.Behaviors
 {
     /// <summary>The triggers of one element.</summary>
-    public class TriggerCollection : Collection<TriggerBase>
+    public class TriggerCollection : Collection<EventTrigger>
     {
-        private readonly DependencyObject _owner;
-
-        internal TriggerCollection(DependencyObject owner)
+        internal TriggerCollection()
         {
-            _owner = owner;
-        }
-
-        /// <inheritdoc />
-        protected override void InsertItem(int index, TriggerBase item)
-        {
-            base.InsertItem(index, item);
-            item.Attach(_owner);
-        }
-
-        /// <inheritdoc />
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
         }
     }
 }
