@@ -23,26 +23,22 @@ namespace Sp.Agent.Configuration
     {
         public static IAgentContext For(string permutationShortCode)
         {
-            return new StandInAgentContext();
+            return new NoLicenceContext();
         }
 
-        private class StandInAgentContext : IAgentContext
+        /// <summary>An agent without licence store: each of its products has no valid licence.</summary>
+        private class NoLicenceContext : IAgentContext, IProductContext, IProductLicenses
         {
+            public IProductLicenses Licenses => this;
+
             public IProductContext ProductContextFor(string productName, string productVersion)
             {
-                return new StandInProductContext();
+                return this;
             }
-        }
-
-        private class StandInProductContext : IProductContext, IProductLicenses
-        {
-            private readonly List<ILicense> _installed = new List<ILicense>();
-
-            public IProductLicenses Licenses => this;
 
             public IEnumerable<ILicense> Valid()
             {
-                return _installed.ToList();
+                return Enumerable.Empty<ILicense>();
             }
         }
     }
