@@ -16,14 +16,12 @@ namespace Autodesk.Revit.DB
     /// <summary>An identifier of a unit, spec or symbol.</summary>
     public class ForgeTypeId
     {
-        private readonly string _typeId;
-
         public ForgeTypeId(string typeId)
         {
-            _typeId = typeId;
+            TypeId = typeId;
         }
 
-        public string TypeId => _typeId;
+        public string TypeId { get; }
     }
 
     /// <summary>Ids of units.</summary>
