@@ -23,12 +23,7 @@ namespace Autodesk.Revit.DB
         public string Name
         {
             get => _name;
-            set
-            {
-                var old = _name;
-                Changing(() => _name = old);
-                _name = value;
-            }
+            set => Change(_name, value, v => _name = v);
         }
 
         /// <summary>The view that owns this element (annotations, detail items); invalid for model elements.</summary>
@@ -52,14 +47,9 @@ namespace Autodesk.Revit.DB
 
         public void SetEntity(Entity entity)
         {
-            if (entity == null || !entity.IsValid())
-            {
-                throw new ArgumentException("The entity is not valid.", nameof(entity));
-            }
-
             var guid = entity.Schema.GUID;
             var had = _entities.TryGetValue(guid, out var old);
-            Changing(() =>
+            Document?.Record(() =>
             {
                 if (had)
                 {
@@ -78,10 +68,11 @@ namespace Autodesk.Revit.DB
             _parameters[parameterId] = new Parameter(this, storageType, value);
         }
 
-        /// <summary>Logs the undo of a change when the element belongs to a document.</summary>
-        internal void Changing(Action undo)
+        /// <summary>Sets a value through the setter; when the element belongs to a document, logs setting the old one back.</summary>
+        internal void Change<T>(T old, T value, Action<T> set)
         {
-            Document?.Record(undo);
+            Document?.Record(() => set(old));
+            set(value);
         }
 
         /// <summary>A detached copy with its own parameters and no entities, for duplicating types.</summary>
@@ -122,11 +113,9 @@ namespace Autodesk.Revit.DB
     /// <summary>The kind of value a parameter holds.</summary>
     public enum StorageType
     {
-        None,
         Integer,
         Double,
-        String,
-        ElementId
+        String
     }
 
     /// <summary>A value of an element, typed by its storage type.</summary>
@@ -151,22 +140,15 @@ namespace Autodesk.Revit.DB
 
         public string AsString() => Value as string;
 
-        public bool Set(double value) => Assign(StorageType.Double, value);
+        public bool Set(double value) => Assign(value);
 
-        public bool Set(int value) => Assign(StorageType.Integer, value);
+        public bool Set(int value) => Assign(value);
 
-        public bool Set(string value) => Assign(StorageType.String, value);
+        public bool Set(string value) => Assign(value);
 
-        private bool Assign(StorageType storageType, object value)
+        private bool Assign(object value)
         {
-            if (storageType != StorageType)
-            {
-                throw new InvalidOperationException($"The parameter holds {StorageType}, not {storageType}.");
-            }
-
-            var old = Value;
-            _element.Changing(() => Value = old);
-            Value = value;
+            _element.Change(Value, value, v => Value = v);
             return true;
         }
     }

@@ -5,30 +5,25 @@ using System.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    /// <summary>Whether a fill pattern is for drafting or for model surfaces.</summary>
+    /// <summary>What a fill pattern is for: only drafting is asked for.</summary>
     public enum FillPatternTarget
     {
-        Drafting,
-        Model
+        Drafting
     }
 
     /// <summary>How a fill pattern is aligned.</summary>
     public enum FillPatternHostOrientation
     {
-        ToView,
-        ToHost
+        ToView
     }
 
     /// <summary>A fill pattern's definition.</summary>
     public class FillPattern
     {
-        private readonly FillPatternHostOrientation _orientation;
-
         public FillPattern(string name, FillPatternTarget target, FillPatternHostOrientation orientation)
         {
             Name = name;
             Target = target;
-            _orientation = orientation;
         }
 
         internal string Name { get; }
@@ -52,11 +47,6 @@ namespace Autodesk.Revit.DB
 
         public static FillPatternElement Create(Document document, FillPattern fillPattern)
         {
-            if (document.Elements.OfType<FillPatternElement>().Any(p => p.Name == fillPattern.Name && p._pattern.Target == fillPattern.Target))
-            {
-                throw new ArgumentException("A fill pattern of that name and target exists.", nameof(fillPattern));
-            }
-
             return document.Add(new FillPatternElement(fillPattern));
         }
 
@@ -78,45 +68,25 @@ namespace Autodesk.Revit.DB
         public Color ForegroundPatternColor
         {
             get => _foregroundPatternColor;
-            set
-            {
-                var old = _foregroundPatternColor;
-                Changing(() => _foregroundPatternColor = old);
-                _foregroundPatternColor = value;
-            }
+            set => Change(_foregroundPatternColor, value, v => _foregroundPatternColor = v);
         }
 
         public Color BackgroundPatternColor
         {
             get => _backgroundPatternColor;
-            set
-            {
-                var old = _backgroundPatternColor;
-                Changing(() => _backgroundPatternColor = old);
-                _backgroundPatternColor = value;
-            }
+            set => Change(_backgroundPatternColor, value, v => _backgroundPatternColor = v);
         }
 
         public ElementId ForegroundPatternId
         {
             get => _foregroundPatternId;
-            set
-            {
-                var old = _foregroundPatternId;
-                Changing(() => _foregroundPatternId = old);
-                _foregroundPatternId = value;
-            }
+            set => Change(_foregroundPatternId, value, v => _foregroundPatternId = v);
         }
 
         public ElementId BackgroundPatternId
         {
             get => _backgroundPatternId;
-            set
-            {
-                var old = _backgroundPatternId;
-                Changing(() => _backgroundPatternId = old);
-                _backgroundPatternId = value;
-            }
+            set => Change(_backgroundPatternId, value, v => _backgroundPatternId = v);
         }
     }
 
@@ -124,28 +94,21 @@ namespace Autodesk.Revit.DB
     public class FilledRegion : Element
     {
         private readonly ElementId _typeId;
-        private readonly List<CurveLoop> _boundaries;
 
-        private FilledRegion(ElementId typeId, IEnumerable<CurveLoop> boundaries)
+        private FilledRegion(ElementId typeId)
         {
             _typeId = typeId;
-            _boundaries = boundaries.ToList();
         }
 
         /// <summary>Makes a region in a view, bounded by closed curve loops.</summary>
         public static FilledRegion Create(Document document, ElementId typeId, ElementId viewId, IList<CurveLoop> boundaries)
         {
-            if (!(document.GetElement(typeId) is FilledRegionType) || !(document.GetElement(viewId) is View))
-            {
-                throw new ArgumentException("The type is not a filled region type or the view is not a view.");
-            }
-
-            if (boundaries == null || boundaries.Count == 0 || boundaries.Any(b => !b.IsClosed))
+            if (boundaries.Any(b => !b.IsClosed))
             {
                 throw new ArgumentException("The boundaries must be closed curve loops.", nameof(boundaries));
             }
 
-            return document.Add(new FilledRegion(typeId, boundaries) { OwnerViewId = viewId });
+            return document.Add(new FilledRegion(typeId) { OwnerViewId = viewId });
         }
 
         /// <summary>The id of the region's filled region type.</summary>

@@ -4,28 +4,24 @@ namespace Autodesk.Revit.DB
     /// <summary>The unit system a document shows.</summary>
     public enum DisplayUnit
     {
-        IMPERIAL,
         METRIC
     }
 
-    /// <summary>Imperial or metric.</summary>
+    /// <summary>Unit systems: only metric is asked for.</summary>
     public enum UnitSystem
     {
-        Imperial,
         Metric
     }
 
     /// <summary>An identifier of a unit, spec or symbol.</summary>
     public class ForgeTypeId
     {
-        private readonly string _typeId;
-
         public ForgeTypeId(string typeId)
         {
-            _typeId = typeId;
+            TypeId = typeId;
         }
 
-        public string TypeId => _typeId;
+        public string TypeId { get; }
     }
 
     /// <summary>Ids of units.</summary>
