@@ -31,6 +31,7 @@ namespace ObveVex.ElementExtentions
         public static List<GraphicsStyle> GetLineStyles(this Document document)
         {
             return document.Settings.Categories[BuiltInCategory.OST_Lines]?.SubCategories
+                .Cast<Category>()
                 .Select(c => c.GetGraphicsStyle(GraphicsStyleType.Projection))
                 .Where(s => s != null)
                 .ToList();

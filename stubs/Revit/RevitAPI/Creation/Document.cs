@@ -19,7 +19,7 @@ namespace Autodesk.Revit.Creation
         {
             var curve = new DetailCurve(geometryCurve) { OwnerViewId = view.Id };
             _document.Add(curve);
-            var thinLines = _document.Settings.Categories[BuiltInCategory.OST_Lines]?.SubCategories.FirstOrDefault(c => c.Name == "Thin Lines");
+            var thinLines = _document.Settings.Categories[BuiltInCategory.OST_Lines]?.SubCategories.Cast<Category>().FirstOrDefault(c => c.Name == "Thin Lines");
             if (thinLines != null)
             {
                 curve.LineStyle = thinLines.GetGraphicsStyle(GraphicsStyleType.Projection);

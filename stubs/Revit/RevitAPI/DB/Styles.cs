@@ -63,7 +63,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Adds a subcategory, with its projection graphics style, to a category.</summary>
         public Category NewSubcategory(Category parentCategory, string name)
         {
-            if (string.IsNullOrEmpty(name) || parentCategory.SubCategories.Any(c => c.Name == name))
+            if (string.IsNullOrEmpty(name) || parentCategory.SubCategories.Cast<Category>().Any(c => c.Name == name))
             {
                 throw new ArgumentException("The name is empty or already used by a subcategory.", nameof(name));
             }
@@ -122,7 +122,7 @@ namespace Autodesk.Revit.DB
     }
 
     /// <summary>The subcategories of a category.</summary>
-    public class CategoryNameMap : IEnumerable<Category>
+    public class CategoryNameMap : IEnumerable
     {
         private readonly List<Category> _categories;
 
@@ -131,9 +131,7 @@ namespace Autodesk.Revit.DB
             _categories = categories.ToList();
         }
 
-        public IEnumerator<Category> GetEnumerator() => _categories.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public IEnumerator GetEnumerator() => _categories.GetEnumerator();
     }
 
     /// <summary>How elements of a category are drawn; a line style is the graphics style of a subcategory of Lines.</summary>
