@@ -100,7 +100,7 @@ namespace ObveVex.Revit.Extentions.Utilities
             }
         }
 
-        /// <summary>Whether the user pressed Cancel since the window was shown.</summary>
+        /// <summary>Whether the user pressed Cancel since the window was shown; false once it is closed.</summary>
         public static bool WasTerminatedByUser()
         {
             Refresh(IsShown());
@@ -112,6 +112,7 @@ namespace ObveVex.Revit.Extentions.Utilities
         {
             _form?.Dispose();
             _form = null;
+            _terminatedByUser = false;
         }
 
         private static void Refresh(bool refresh)

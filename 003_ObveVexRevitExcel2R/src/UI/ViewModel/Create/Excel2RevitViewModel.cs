@@ -308,11 +308,13 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
 
             // Cancellation is checked before and after each sheet; on cancel everything is rolled
             // back, but the report and commit question below still run.
+            var cancelled = false;
             foreach (var sheet in selSheets)
             {
                 if (ProgressUtilities.WasTerminatedByUser())
                 {
                     DocH.CommitTransaction(rollback:true);
+                    cancelled = true;
                     break;
                 }
 
@@ -369,6 +371,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                     if (ProgressUtilities.WasTerminatedByUser())
                     {
                         DocH.CommitTransaction(rollback: true);
+                        cancelled = true;
                         break;
                     }
                 }
@@ -409,9 +412,8 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                         labelPerformedAction = { Content = (object)Localization.GetString("labelFollowingSuccessfullyCreated") }
                     }.ShowDialog();
 
-                    // HasValue is true whenever ShowDialog returns, so this dialog commits on any
-                    // close.
-                    var sResult = bViewResult.HasValue;
+                    // Only its OK button commits; closing the dialog otherwise rolls back.
+                    var sResult = bViewResult == true;
 
                     commitTransaction = sResult;
                 }
@@ -445,9 +447,13 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
 
                 sheetWarningsReportView.DataContext = reportVm;
 
-                // As above, any dialog close commits.
-                commitTransaction = sheetWarningsReportView.ShowDialog().HasValue;
+                // As above, only OK commits.
+                commitTransaction = sheetWarningsReportView.ShowDialog() == true;
             }
+
+            // A cancel has rolled the drawing back already: nothing is committed and no view is
+            // opened.
+            commitTransaction = commitTransaction && !cancelled;
 
             //perform the acions
             if (commitTransaction)
