@@ -25,7 +25,7 @@ namespace ObveVex.Revit.ExcelReader
         /// <summary>
         /// The border that shows on a side: the cell's own, else the facing border of the
         /// neighbour on that side (a right border shows when the right neighbour has a left one).
-        /// Diagonal gives the diagonal style when the diagonal up or down flag is set.
+        /// A diagonal gives the diagonal style when that diagonal's flag is set.
         /// </summary>
         public static ExcelBorderStyle GetAppliedBorderStyle(this EReaderRange cell, eStyleClass side)
         {
@@ -40,8 +40,10 @@ namespace ObveVex.Revit.ExcelReader
                     return Applied(border.Left, cell, cell.Start.Row, cell.Start.Column - 1, b => b.Right);
                 case eStyleClass.Right:
                     return Applied(border.Right, cell, cell.Start.Row, cell.End.Column + 1, b => b.Left);
+                case eStyleClass.DiagonalUp:
+                    return border.DiagonalUp ? Convert(border.Diagonal) : ExcelBorderStyle.None;
                 default:
-                    return border.DiagonalUp || border.DiagonalDown ? Convert(border.Diagonal) : ExcelBorderStyle.None;
+                    return border.DiagonalDown ? Convert(border.Diagonal) : ExcelBorderStyle.None;
             }
         }
 

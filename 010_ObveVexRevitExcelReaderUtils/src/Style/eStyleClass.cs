@@ -1,7 +1,7 @@
 namespace ObveVex.Revit.ExcelReader.Style
 {
     /// <summary>
-    /// The side of a cell border.
+    /// The side of a cell border, or one of its two diagonals.
     /// </summary>
     public enum eStyleClass
     {
@@ -9,6 +9,7 @@ namespace ObveVex.Revit.ExcelReader.Style
         Bottom,
         Left,
         Right,
-        Diagonal
+        DiagonalUp,
+        DiagonalDown
     }
 }

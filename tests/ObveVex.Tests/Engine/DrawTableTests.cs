@@ -203,6 +203,26 @@ namespace ObveVex.Tests.Engine
             Assert.All(notes, n => Assert.Equal(cells[0].LTP.Y, n.Coord.Y, 9));
         }
 
+        /// <summary>
+        /// A diagonal-up border runs from the cell's bottom left to its top right, a diagonal-down one from
+        /// its top left to its bottom right; a cell gets only the diagonal it has.
+        /// </summary>
+        [Fact]
+        public void DiagonalsRunAsInExcel()
+        {
+            var document = new Document();
+            var job = new TableJob(document);
+            var sheet = job.Open(_file.FilePath)[3];
+            sheet.IsSelected = true;
+
+            var view = job.Draw().Single().V;
+
+            var cells = sheet.SheetInfo.Data.Single().Cells.ToList();
+            var expected = new[] { Key("Thin Line", cells[0].LBP, cells[0].RTP), Key("Thin Line", cells[1].LTP, cells[1].RBP) };
+            var curves = Owned<CurveElement>(document, view);
+            Assert.Equal(expected.OrderBy(k => k), curves.Select(c => Key(c.LineStyle.Name, c.GeometryCurve.GetEndPoint(0), c.GeometryCurve.GetEndPoint(1))).OrderBy(k => k));
+        }
+
         private static string TypeCount(Document document)
         {
             var types = new[] { typeof(TextNoteType), typeof(GraphicsStyle), typeof(FilledRegionType) };

@@ -10,7 +10,8 @@ namespace ObveVex.Tests.Engine
     /// A workbook written with EPPlus into a temp folder: sheet "Table" holds a merged title A1:C1 in
     /// Arial 14 bold whose every cell has thick borders on all sides, texts in A2:C2 (Calibri 11) with thin left, right and bottom
     /// borders and a yellow fill in B2; sheet "Plain" holds two texts, no borders; sheet "Aligned" holds top-aligned texts
-    /// in A1:C1, aligned left, centre and right.
+    /// in A1:C1, aligned left, centre and right; sheet "Diagonal" holds a thin diagonal-up border in A1 and a
+    /// thin diagonal-down one in B1.
     /// </summary>
     public sealed class SheetFile : IDisposable
     {
@@ -55,6 +56,11 @@ namespace ObveVex.Tests.Engine
                     aligned.Cells[1, i + 1].Value = alignments[i].ToString();
                     aligned.Cells[1, i + 1].Style.HorizontalAlignment = alignments[i];
                 }
+
+                var diagonal = package.Workbook.Worksheets.Add("Diagonal");
+                diagonal.Cells["A1:B1"].Style.Border.Diagonal.Style = ExcelBorderStyle.Thin;
+                diagonal.Cells["A1"].Style.Border.DiagonalUp = true;
+                diagonal.Cells["B1"].Style.Border.DiagonalDown = true;
                 package.Save();
             }
         }

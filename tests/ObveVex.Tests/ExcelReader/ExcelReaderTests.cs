@@ -43,7 +43,8 @@ namespace ObveVex.Tests.ExcelReader
         [InlineData("B6", eStyleClass.Right, ExcelBorderStyle.Thin)]
         [InlineData("C6", eStyleClass.Left, ExcelBorderStyle.Thin)]
         [InlineData("A1", eStyleClass.Top, ExcelBorderStyle.None)]
-        [InlineData("D8", eStyleClass.Diagonal, ExcelBorderStyle.Dashed)]
+        [InlineData("D8", eStyleClass.DiagonalUp, ExcelBorderStyle.Dashed)]
+        [InlineData("D8", eStyleClass.DiagonalDown, ExcelBorderStyle.None)]
         public void AppliedBorderIsTheCellsOwnOrTheFacingOneOfItsNeighbour(string address, eStyleClass side, ExcelBorderStyle expected)
         {
             Assert.Equal(expected, _book.Sheet.Cells[address].GetAppliedBorderStyle(side));

@@ -234,14 +234,13 @@ namespace ObveVex.Revit.Excel2R.Models.SheetAnalyzer
         public static ExcelBorderStyle BstyleDU(this EReaderRange eCell) // диагональные (восходящие)
         {
 
-            // Diagonal up and diagonal down both read the one Diagonal style, so they always
-            // return the same value.
-            return eCell.GetAppliedBorderStyle(eStyleClass.Diagonal);
+            // Both diagonals share the one Diagonal style; each shows only when its flag is set.
+            return eCell.GetAppliedBorderStyle(eStyleClass.DiagonalUp);
         }
 
         public static ExcelBorderStyle BstyleDD(this EReaderRange eCell) // диагональные (нисходящие)
         {
-            return eCell.GetAppliedBorderStyle(eStyleClass.Diagonal);
+            return eCell.GetAppliedBorderStyle(eStyleClass.DiagonalDown);
         }
     }
 }

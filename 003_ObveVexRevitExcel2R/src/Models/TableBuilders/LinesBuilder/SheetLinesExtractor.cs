@@ -74,7 +74,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
                   }
                   if (!CollectionUtils.IsNullOrEmptyIList(border?.BstyleDU))
                   {
-                     result.DiagonalDownLines.AddRange(border.BstyleDU);
+                     result.DiagonalUpLines.AddRange(border.BstyleDU);
                   }
                }
             }
@@ -178,8 +178,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
                      result.BstyleDU.Add(new BorderLine()
                      {
                         Style = cellInFullData.Cell.BstyleDU(),
-                        SP = cellInFullData.LTP,
-                        EP = cellInFullData.RBP
+                        SP = cellInFullData.LBP,
+                        EP = cellInFullData.RTP
                      });
                   }
 
@@ -188,8 +188,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
                      result.BstyleDD.Add(new BorderLine()
                      {
                         Style = cellInFullData.Cell.BstyleDD(),
-                        SP = cellInFullData.LBP,
-                        EP = cellInFullData.RTP
+                        SP = cellInFullData.LTP,
+                        EP = cellInFullData.RBP
                      });
                   }
                }
