@@ -126,13 +126,13 @@ namespace ObveVex.Revit.Excel2R.Persistance
 
                     entity.Set(field, dictionary);
                     // SetEntity modifies the document, so the caller must have a transaction open;
-                    // any failure is swallowed and nothing is stored.
+                    // a failure goes to the caller, which reports that nothing was stored.
                     element.SetEntity(entity);
                 }
             }
             catch
             {
-
+                throw;
             }
         }
 

@@ -44,15 +44,14 @@ namespace ObveVex.Revit.Excel2R.Models.SheetAnalyzer
         /// </returns>
         public ESheetInfo Provide(EReaderWsheet sheet)
         {
-            // Stays null when the sheet is null or anything below throws; every failure is
-            // swallowed and the caller only ever sees null.
+            // Stays null when the sheet is null; a failure below goes to the caller.
             ESheetInfo sheetInfo = null;
             try
             {
                 if (sheet != null)
                 {
                     // Dimensions, zoom and the file's last write time are read before the rows are
-                    // built, so a failure in any of them returns null without measuring rows.
+                    // built, so a failure in any of them ends the call without measuring rows.
                     sheetInfo = new ESheetInfo();
                     sheetInfo.Sheet = sheet;
                     sheetInfo.ColumnCount = sheet.GetColumnCountFromExcelSheet();
@@ -75,6 +74,7 @@ namespace ObveVex.Revit.Excel2R.Models.SheetAnalyzer
             }
             catch
             {
+                throw;
             }
 
             return null;

@@ -71,9 +71,12 @@ namespace ObveVex.Revit.Excel2R.Providers.FillRegions
                     return null;
                 }
             }
-            catch { }
-
-            return null;
+            catch
+            {
+                // Passed on, so that a half-made type is not taken for the colour's and the caller
+                // reports the error.
+                throw;
+            }
         }
     }
 }

@@ -63,7 +63,12 @@ namespace ObveVex.Revit.Excel2R.Providers.Fonts
                     }
                 }
             }
-            catch {}
+            catch
+            {
+                // Passed on, so that the first type or a half-made duplicate is not taken for the
+                // font's and the caller gets the error.
+                throw;
+            }
 
             return result;
         }

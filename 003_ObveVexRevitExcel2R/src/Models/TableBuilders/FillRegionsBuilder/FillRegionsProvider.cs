@@ -36,8 +36,9 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.FillRegionsBuilder
         }
 
         /// <summary>
-        /// Returns null if the user cancels or if anything throws, and the regions made before that
-        /// point stay in the document. The progress status and comment are cleared on every path.
+        /// Returns null if the user cancels; an exception goes to the caller. Either way the regions
+        /// made before that point stay in the document. The progress status and comment are cleared
+        /// on every path but the cancel.
         /// </summary>
         public List<Element> Provide(TableDrawSettings tableDrawSettings)
         {
@@ -48,7 +49,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.FillRegionsBuilder
                 var activeView = tableDrawSettings.V.V;
                 List<Element> fillRegions = new List<Element>();
                 // The total assumes every row has as many cells as the first row. An empty Data
-                // makes ElementAt(0) throw, and the catch turns that into a null result.
+                // makes ElementAt(0) throw, and the catch passes that on.
                 int allCellsCount = sheetInfo.Data.Count() * sheetInfo.Data.ElementAt(0).Cells.Count();
                 ProgressUtilities.InitCounter(allCellsCount, false);
                 int currentCellNumber = 1;
@@ -103,10 +104,12 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.FillRegionsBuilder
                 ProgressUtilities.SetComment("", false);
                 return fillRegions;
             }
-            catch { }
-            ProgressUtilities.SetStatus("");
-            ProgressUtilities.SetComment("", false);
-            return null;
+            catch
+            {
+                ProgressUtilities.SetStatus("");
+                ProgressUtilities.SetComment("", false);
+                throw;
+            }
         }
 
     }

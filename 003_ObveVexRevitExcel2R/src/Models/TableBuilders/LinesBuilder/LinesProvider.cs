@@ -40,8 +40,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
         }
 
         /// <summary>
-        /// Returns null when no lines are extracted, on user cancellation or on any exception;
-        /// exceptions are swallowed.
+        /// Returns null when no lines are extracted or on user cancellation; an exception goes to
+        /// the caller.
         /// </summary>
         public List<Element> Provide(TableDrawSettings tableDrawSettings)
         {
@@ -111,7 +111,10 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
 
             catch 
             {
-                //ignored
+                // The caller reports the error; the curves made so far stay for its transaction.
+                ProgressUtilities.SetStatus("");
+                ProgressUtilities.SetComment("", false);
+                throw;
             }
             // Progress text is cleared on every exit except cancellation, which returns earlier.
             ProgressUtilities.SetStatus("");

@@ -22,8 +22,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
       XYZ _topDir = new XYZ(0, -1, 0);
 
       /// <summary>
-      /// Any exception during extraction returns null rather than a partial collection, so callers
-      /// must handle null.
+      /// Any exception during extraction goes to the caller rather than a partial collection.
       /// </summary>
       public LinesCollection Provide(ESheetInfo sheetInfo)
       {
@@ -87,9 +86,9 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.LinesBuilder
          }
          catch
          {
+            // Passed on: the lines provider's caller reports it.
+            throw;
          }
-
-         return null;
       }
 
       private CellBorder CalculateCellBorder(IEnumerable<ERow> allRows, ECell cell)

@@ -70,8 +70,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                 List<Element> elements = new();
 
                 // Total ticks are rows times the cell count of the first row, so this assumes
-                // every row has the same number of cells. An empty Data throws here, lands in the
-                // catch, and returns null.
+                // every row has the same number of cells. An empty Data throws here, and the
+                // catch passes that on.
                 int totalProgressBarValue = sheetInfo.Data.Count() * sheetInfo.Data.ElementAt(0).Cells.Count();
                 ProgressUtilities.InitCounter(totalProgressBarValue, false);
                 int currentProgressValue = 1;
@@ -157,12 +157,11 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
             }
             catch
             {
+                // The caller reports the error; the notes made so far stay for its transaction.
+                ProgressUtilities.SetStatus("");
+                ProgressUtilities.SetComment("", false);
+                throw;
             }
-
-            ProgressUtilities.SetStatus("");
-            ProgressUtilities.SetComment("", false);
-            return null;
-
         }
 
 

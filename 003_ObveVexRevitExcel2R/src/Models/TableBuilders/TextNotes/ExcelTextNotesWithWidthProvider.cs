@@ -55,7 +55,7 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                 var createdElements = new List<Element>();
 
                 // The total assumes every row has as many cells as the first row. An empty Data
-                // collection makes ElementAt(0) throw, and the outer catch then returns null.
+                // collection makes ElementAt(0) throw, and the outer catch passes that on.
                 int allCount = sheetInfo.Data.Count() * sheetInfo.Data.ElementAt(0).Cells.Count();
                 ProgressUtilities.InitCounter(allCount);
 
@@ -230,13 +230,11 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
             }
             catch
             {
-                // ignored
+                // The caller reports the error; the notes made so far stay for its transaction.
+                ProgressUtilities.SetStatus("");
+                ProgressUtilities.SetComment("");
+                throw;
             }
-
-            ProgressUtilities.SetStatus("");
-            ProgressUtilities.SetComment("");
-
-            return null;
         }
 
         /// <summary>

@@ -177,8 +177,8 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                     _docH.RegenerateDocument();
                     var bb = textNote.get_BoundingBox(pair.Item4);
                     // Only the X span is measured: the distance from Min to a point with Max.X at
-                    // Min.Y.
-                    length = bb.Min.DistanceTo(new XYZ(bb.Max.X, bb.Min.Y, 0));
+                    // Min.Y and Min.Z.
+                    length = bb.Min.DistanceTo(new XYZ(bb.Max.X, bb.Min.Y, bb.Min.Z));
                 }
                 finally
                 {

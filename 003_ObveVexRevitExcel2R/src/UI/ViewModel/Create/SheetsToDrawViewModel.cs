@@ -238,8 +238,9 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                     .Publish(!Sheets.IsNullOrEmptyIList());
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                _messageDialogService.ShowOkDialog(ConfigAppDomain.GetComponentDisplayName(), e.Message);
             }
         }
 
@@ -251,8 +252,8 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
             {
                 try
                 {
-                    // A null result means the worksheet could not be read. The user gets one
-                    // dialog for each such sheet, and that sheet is left out of the list.
+                    // A null result or an error means the worksheet could not be read. The user
+                    // gets one dialog for each such sheet, and that sheet is left out of the list.
                     var sheetInfo = _sheetInfoProvider.Provide(excelSheet);
                     if (sheetInfo != null)
                     {
@@ -269,6 +270,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                 }
                 catch (Exception)
                 {
+                    _messageDialogService.ShowOkDialog(ConfigAppDomain.GetComponentDisplayName(), Localization.GetString("messageCouldNotParseExcelSheet"));
                 }
             }
 
