@@ -293,15 +293,23 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
                     ProgressUtilities.SetStatus($"{string.Format(Ac.Mui.Localization.GetString("messageProgress_Comment_UpdatingView"), viewWithSettings.ViewAndSettings.Name)}, {i}/{progressTotal}");
                     i += 1;
                     // A table whose source file is missing cannot be rebuilt, so it is removed
-                    // together with its group. Every other state goes to the updater, and only a
-                    // true result counts as updated.
+                    // together with its group, unless its view is the active one, as on delete.
+                    // Every other state goes to the updater, and only a true result counts as
+                    // updated.
                     switch (viewWithSettings.ViewState)
                     {
                         case ViewState.FileNotFound:
                             //delete it
-                            ViewCleanupProvider.DeleteViewGroupIfAny(viewWithSettings.ViewAndSettings);
-                            DocH.Doc.DeleteElement(viewWithSettings.ViewAndSettings.V);
-                            updateredViews.Add(viewWithSettings);
+                            if (viewWithSettings.ViewAndSettings.Name != DocH.Doc.ActiveView.GetViewName())
+                            {
+                                ViewCleanupProvider.DeleteViewGroupIfAny(viewWithSettings.ViewAndSettings);
+                                DocH.Doc.DeleteElement(viewWithSettings.ViewAndSettings.V);
+                                updateredViews.Add(viewWithSettings);
+                            }
+                            else
+                            {
+                                MessageBox.Show(string.Format(Ac.Mui.Localization.GetString("messageViewCantBeDeleted"), viewWithSettings.ViewAndSettings.Name), CurrentComponent.Component.DisplayName, MessageBoxButton.OK, MessageBoxImage.Information);
+                            }
                             break;
                         case ViewState.Ok:
                         case ViewState.FileModified:
