@@ -25,7 +25,7 @@ namespace ObveVex.Revit.Excel2R
         public static string Pic_exclam_red = "/ObveVex.Revit.Excel2R;component/Resources/exclam_red.bmp";
         public static string Pic_OK = "/ObveVex.Revit.Excel2R;component/Resources/ok.bmp";
 
-        public static string Color_Black = "FF" + "FFFFFF"; //Argb
+        public static string Color_Black = "FF" + "000000"; //Argb
 
         /// <summary>
         /// Parameter names on note types; the strings must match exactly.

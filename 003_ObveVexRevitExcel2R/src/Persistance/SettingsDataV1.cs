@@ -45,16 +45,17 @@ namespace ObveVex.Revit.Excel2R.Persistance
             settingNew.ViewName = this.viewName;
             settingNew.GroupName = this.groupName;
             int intViewId = -1;
-            // A non-numeric or empty id leaves -1, since TryParse sets 0 on failure and the result
-            // is then -1 only if parsing was skipped; in practice failure yields 0.
-            int.TryParse(this.viewId, out intViewId);
+            // A non-numeric or empty id gives -1; TryParse itself would leave 0.
+            if (!int.TryParse(this.viewId, out intViewId)) intViewId = -1;
             settingNew.ViewId = intViewId;
             settingNew.ExcelFileName = this.excelFileName;
             settingNew.ExcelSheet = this.excelSheet;
-            // DateTime.Parse throws on an empty or malformed string; the caller's catch then
-            // returns null settings.
-            settingNew.DateModified = DateTime.Parse(this.dateModified);
-            settingNew.DateInserted = DateTime.Parse(this.dateInserted);
+            // An empty or malformed date is left at its default rather than losing the other
+            // settings.
+            DateTime.TryParse(this.dateModified, out var dateModified);
+            DateTime.TryParse(this.dateInserted, out var dateInserted);
+            settingNew.DateModified = dateModified;
+            settingNew.DateInserted = dateInserted;
             settingNew.SelectedFont = this.selectedFont;
             bool isMapping = false;
             // Only the text "true" (any case) selects the mapping source.

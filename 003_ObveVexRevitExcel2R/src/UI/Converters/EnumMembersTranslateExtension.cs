@@ -31,8 +31,8 @@ namespace ObveVex.Revit.Excel2R.UI.Converters
             {
                 if (_enumType != value)
                 {
-                    // Nullable enums are accepted by checking their underlying type, but the
-                    // original type is stored, and Enum.GetValues needs a plain enum type.
+                    // Nullable enums are accepted by checking their underlying type; the original
+                    // type is stored, and ProvideValue lists the members of the underlying one.
                     Type enumType = Nullable.GetUnderlyingType(value) ?? value;
 
                     if (enumType.IsEnum == false)
@@ -71,7 +71,7 @@ namespace ObveVex.Revit.Excel2R.UI.Converters
         {
             // Members come in declaration order, and duplicate numeric values each get their own
             // entry.
-            return (Enum.GetValues(EnumType)
+            return (Enum.GetValues(Nullable.GetUnderlyingType(EnumType) ?? EnumType)
                         .Cast<object>()
                         .Select(enumValue => new EnumerationMember
                         {

@@ -443,12 +443,12 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
             var revitTransLateLines = ConvertRevitLinesToE2RLineStyles(revitLineStyles);
             foreach (var e2rLine in e2rLineStyles)
             {
-                // Each sheet style is put at the front of the shared list, so the lists grow. With
-                // styles A and B and Revit styles R, A's choices are A,R and B's become B,A,R,
-                // because the same list instance is shared.
-                revitTransLateLines.Insert(0, e2rLine);
+                // Each sheet style gets its own list: itself first, then the Revit styles. With
+                // styles A and B and Revit styles R, A's choices are A,R and B's are B,R.
+                var choices = new List<E2RLineStyle> { e2rLine };
+                choices.AddRange(revitTransLateLines);
 
-                var mappingVM = new MappingViewModel<E2RLineStyle>(revitTransLateLines, e2rLine, revitTransLateLines.Find(x => x.IntenalName == e2rLine.IntenalName));
+                var mappingVM = new MappingViewModel<E2RLineStyle>(choices, e2rLine, choices.Find(x => x.IntenalName == e2rLine.IntenalName));
                 linesMap.Add(mappingVM);
             }
 

@@ -341,10 +341,10 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.SizeConverter
                     var raw = input.Substring(0, input.Length - 1).Split('/');
 
                     double a, b;
-                    if (Double.TryParse(raw[0], out a) && Double.TryParse(raw[1], out b))
+                    // A zero denominator is an input error, as double division would give
+                    // infinity or NaN.
+                    if (Double.TryParse(raw[0], out a) && Double.TryParse(raw[1], out b) && b != 0)
                     {
-                        // A zero denominator does not throw in double division; the result is
-                        // infinity or NaN, and no error is returned.
                         inch = a / b;
                         error = "";
                     }
@@ -354,7 +354,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.SizeConverter
                     var raw = input.Split('/');
 
                     double a, b;
-                    if (Double.TryParse(raw[0], out a) && Double.TryParse(raw[1], out b))
+                    if (Double.TryParse(raw[0], out a) && Double.TryParse(raw[1], out b) && b != 0)
                     {
                         inch = a / b;
                         error = "";
