@@ -61,7 +61,7 @@ namespace ObveVex.Revit.FramingExtensions4D.Forms
 
             // This goes to the visibility object's own handler rather than this tree's refresh, so
             // visibility changes do not redraw tab images.
-            _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged -= _sas.VisibilityMainElement.SettingsChangeed;
             _sas.VisibilityMainElement.PropertyChanged += _sas.VisibilityMainElement.SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
             // Only items present at this moment are subscribed. Priorities added later do not

@@ -68,8 +68,7 @@ namespace ObveVex.Revit.FramingExtensions4D.Forms
             FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""),
             @"pack://application:,,,/" + AssemblyName + ";"
             + @"component\Forms\Resources\Images\Tree\Window_Framing.png", "WindowFraming",
-            @"pack://application:,,,/" + AssemblyName + ";"
-            + @"component\Forms\Resources\Images\Tree\Window_Framing.png");
+            "OpeningFrame");
 
         public TreeNodeInfoVM WindowFraming
         {

@@ -36,7 +36,7 @@ namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop
                                 view.SetViewName(viewNamePrefix + newName);
                                 if (view.GetViewName() == viewNamePrefix + newName)
                                 {
-                                    break;
+                                    return true;
                                 }
                                 else
                                 {
@@ -67,8 +67,8 @@ namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop
                     }
 
 
-                    // Success is judged against the requested name only, so a view that took a
-                    // numbered variant still fails here, gets logged and returns false.
+                    // A retry that set a name has returned already; here success is judged against
+                    // the requested name, and a failure is logged and returns false.
                     if (view.GetViewName() != viewNamePrefix + name)
                     {
                         if (addErrorsToLog)
@@ -84,9 +84,9 @@ namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop
             }
             catch
             {
+                return false;
             }
-            // True also covers a null view, a blank name and any exception that escapes the checks
-            // above.
+            // True also covers a null view and a blank name.
             return true;
 
         }
