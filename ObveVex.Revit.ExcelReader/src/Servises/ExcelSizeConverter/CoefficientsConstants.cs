@@ -14,7 +14,7 @@ namespace ObveVex.Revit.ExcelReader.Servises
         /// </summary>
         public static class CoefficientsConstants
         {
-            private const double FeetPerPoint = 25.4 / 72 / 304.8;
+            private const double FeetPerPoint = 25.4 / koefDPI / 304.8;
             private const double FeetPerPixel = 25.4 / 96 / 304.8;
             private const double DefaultFontSpacePoints = 2.49;
 
