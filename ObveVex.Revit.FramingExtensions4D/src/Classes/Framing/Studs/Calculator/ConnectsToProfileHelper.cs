@@ -45,9 +45,8 @@ namespace ObveVex.Revit.FramingExtensions4D.Classes.Framing.Studs.Calculator {
         }
             
         public string GetConnectedSegmentUid(XYZ point, out XYZ intersectionPoint) {
-            var outp = GetConnectedSegment(point, out intersectionPoint);
             // Yields null when no segment is returned.
-            return outp?.UID;
+            return GetConnectedSegment(point, out intersectionPoint)?.UID;
         }
 
         public T GetConnectedSegment(XYZ point, out XYZ intersectionPoint) {

@@ -65,7 +65,7 @@ namespace ObveVex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
         /// </summary>
         public TreeViewTabProviderWithAddRemove Build()
         {
-            var result = new TreeViewTabProviderWithAddRemove(_addTabAction, _removeTabAction)
+            return new TreeViewTabProviderWithAddRemove(_addTabAction, _removeTabAction)
             {
                 TAG = _tagName,
                 DisplayName = _displayName,
@@ -74,8 +74,6 @@ namespace ObveVex.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.Cnc
                 GroupBoxDisplayName = _groupBoxDisplayName,
                 Data = _dataContext
             };
-
-            return result;
         }
 
         private string _tagName;
