@@ -4,7 +4,7 @@ using Autodesk.Revit.DB;
 using ObveVex.Revit.FramingExtensions4D.Forms;
 using ObveVex.Utilities;
 
-namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx
+namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop.Managers
 {
     /// <summary>
     /// Holds the document, window, config folder and combo box shared by configuration managers;

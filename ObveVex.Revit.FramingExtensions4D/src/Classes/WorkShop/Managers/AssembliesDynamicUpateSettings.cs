@@ -1,6 +1,6 @@
 using ObveVex.Utilities;
 
-namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx
+namespace ObveVex.Revit.FramingExtensions4D.Classes.WorkShop.Managers
 {
     public class AssembliesDynamicUpateSettings
     {
