@@ -156,7 +156,7 @@ namespace ObveVex.Revit.Excel2R.Menu
 
 
             //add contextual help to the main button and to every command button
-            (addinMenu.CreatedButton as RibbonItem).SetContextualHelp(contextHelp);
+            addinMenu.CreatedButton.SetContextualHelp(contextHelp);
 
             // Buttons are matched by Name, which is each command's full type name as passed to its
             // constructor.
@@ -171,7 +171,7 @@ namespace ObveVex.Revit.Excel2R.Menu
                     pushButton.ToolTip = Localization.GetString("tooltipCreateTables"); //overwriting the tooltip from the constructor
                 }
 
-                (pushButton as RibbonItem).SetContextualHelp(contextHelp);
+                pushButton.SetContextualHelp(contextHelp);
             }
 
         }

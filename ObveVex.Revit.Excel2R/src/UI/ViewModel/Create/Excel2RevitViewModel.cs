@@ -409,7 +409,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                 {
                     var bViewResult = new ViewsUpdatedView(new ViewsUpdatedViewModel(totalCreatedViews.Select(x => x.Item3.Name).ToList()))
                     {
-                        labelPerformedAction = { Content = (object)Localization.GetString("labelFollowingSuccessfullyCreated") }
+                        labelPerformedAction = { Content = Localization.GetString("labelFollowingSuccessfullyCreated") }
                     }.ShowDialog();
 
                     // Only its OK button commits; closing the dialog otherwise rolls back.
