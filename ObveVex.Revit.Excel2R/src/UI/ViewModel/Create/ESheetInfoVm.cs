@@ -177,10 +177,8 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
             // The default name is the sheet text plus " (Excel)". GetNameWithNumber is given the
             // existing drafting view names, so the result is meant not to clash with them. With no
             // sheet, the name is empty, and validation will then flag it.
-            var iDName = sheet == null ? "" : StringUtils.GetNameWithNumber(sheet + " (Excel)",
+            DraftingViewName = sheet == null ? "" : StringUtils.GetNameWithNumber(sheet + " (Excel)",
                 _allDraftingViewsNames);
-
-            DraftingViewName = iDName;
         }
 
         /// <summary>
@@ -200,11 +198,10 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                         // Don't know why it doesn't rename on Drafting View Creation
                         drafting.Name = _draftingViewName;
 
-                        var viewWithSettings = new ViewAndSettings
+                        return new ViewAndSettings
                         {
                             V = drafting,
                         };
-                        return viewWithSettings;
                     }
                 case ViewSource.ExistingDrafting:
                     {

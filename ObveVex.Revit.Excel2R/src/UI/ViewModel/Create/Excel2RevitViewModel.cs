@@ -398,12 +398,10 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                 // With exactly one view, OK commits and Cancel rolls back.
                 if (updatedViews == 1)
                 {
-                    var sResult = _messageDialogService.ShowOkCancelDialog(
+                    commitTransaction = _messageDialogService.ShowOkCancelDialog(
                         AppDomainUtils.ConfigAppDomain.GetComponentDisplayName(),
                         totalCreatedViews[0].Item1,
                         MessageDialogResult.Ok) == MessageDialogResult.Ok;
-
-                    commitTransaction = sResult;
                 }
                 else
                 {
@@ -413,9 +411,7 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Create
                     }.ShowDialog();
 
                     // Only its OK button commits; closing the dialog otherwise rolls back.
-                    var sResult = bViewResult == true;
-
-                    commitTransaction = sResult;
+                    commitTransaction = bViewResult == true;
                 }
             }
             else
