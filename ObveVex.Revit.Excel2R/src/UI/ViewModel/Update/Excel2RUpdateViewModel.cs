@@ -129,27 +129,27 @@ namespace ObveVex.Revit.Excel2R.UI.ViewModel.Update
                                                 new ExcelTextNotesWithWidthProvider(DocH,
                                                                                     new TextCorrectionProvider(DocH, new LenghtForTextMeasurementConverter(), new HeightForTextMeasurementConverter()),
                                                                                     lengthConverter, heightConverter, sidePaddingInFtProvider));
-            var sheetInfo = new SheetInfoProvider(new SheetRowsInfoProvider(DocH, lengthConverter, heightConverter,
+            var sheetInfoProvider = new SheetInfoProvider(new SheetRowsInfoProvider(DocH, lengthConverter, heightConverter,
                                                                             new CellWidthInFtProvider(DocH, lengthConverter, sidePaddingInFtProvider), new CellHeightInFtProvider(DocH, heightConverter),
                                                                             sidePaddingInFtProvider));
-            var drawingByLine = new NewDraftingViewProvider();
+            var newDraftingViewProvider = new NewDraftingViewProvider();
             var lineStylesProvider = new LineStylesProvider(DocH);
             var projectTextNoteProvider = new ProjectTextNoteTypesProvider(DocH);
             var newNoteProvider = new NewTextNoteTypeProvider(DocH, projectTextNoteProvider);
-            var fontStyleProvider = new FontStyleExcelToFeetsProvider(DocH, drawingByLine, newNoteProvider);
+            var fontStyleProvider = new FontStyleExcelToFeetsProvider(DocH, newDraftingViewProvider, newNoteProvider);
             var infoProvider = new StylesMapInfoProviderForUpdate(DocH,
             new ExcelSheetLineStylesInfoProvider(DocH),
             projectTextNoteProvider,
             lineStylesProvider,
             new ExcelReaderLineStyleProvider(DocH, lineStylesProvider),
             new ExcelFontStylesToE2RFontsProvider(DocH, fontStyleProvider, new E2RFontNameProvider(DocH, fontStyleProvider)),
-            new TextNoteTypeRevitSizeInfoProvider(DocH, drawingByLine),
+            new TextNoteTypeRevitSizeInfoProvider(DocH, newDraftingViewProvider),
             newNoteProvider
             );
             var eReaderSheetProvider = new EReaderSheetProvider(new EReaderSheetsProvider(new EReaderPackExcelReader(), new EReaderPackSheetsCollector()));
             // The updater reads the source workbook, measures the sheet, maps styles, clears the
             // old view content and rebuilds the table.
-            _tableUpdater = new TableUpdater(docH, eReaderSheetProvider, sheetInfo, infoProvider, new ViewCleanupProvider(DocH), tableBuilder);
+            _tableUpdater = new TableUpdater(docH, eReaderSheetProvider, sheetInfoProvider, infoProvider, new ViewCleanupProvider(DocH), tableBuilder);
             InitializeCommands();
             SubscribeEvents();
             // Any property change re-evaluates every command, so the buttons follow the selection
