@@ -163,22 +163,22 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
                         // wrapped note. For horizontal text the Y extent is the stack of lines;
                         // for rotated text the X extent is, which is why the vertical branch
                         // measures along X instead.
-                        double lenHorizininalResizeElementine = boundingBox.Min.DistanceTo(new XYZ(boundingBox.Min.X, boundingBox.Max.Y, 0));
+                        double textBlockHeight = boundingBox.Min.DistanceTo(new XYZ(boundingBox.Min.X, boundingBox.Max.Y, 0));
 
                         if (wrapTextElement.Item1.Cell.IsVerticalText())
                         {
-                            lenHorizininalResizeElementine = boundingBox.Min.DistanceTo(new XYZ(boundingBox.Max.X, boundingBox.Min.Y, 0));
+                            textBlockHeight = boundingBox.Min.DistanceTo(new XYZ(boundingBox.Max.X, boundingBox.Min.Y, 0));
                         }
 
                         // The leader offset is removed from the measured extent so that only the
                         // text lines count towards the line total.
-                        lenHorizininalResizeElementine -= wrapTextElement.Item2.TextNoteType.LeaderOffsetSheet2x();
+                        textBlockHeight -= wrapTextElement.Item2.TextNoteType.LeaderOffsetSheet2x();
 
                         // The line count is the measured extent divided by one line height,
                         // rounded to the nearest integer. For example, an extent of 0.031 ft with
                         // OneLineH of 0.01 ft gives 3 lines. The new count feeds CalculateLp, so
                         // vertical centring follows the real wrapped height.
-                        wrapTextElement.Item1.TextLinesCount = Convert.ToInt32(lenHorizininalResizeElementine / wrapTextElement.Item3.OneLineH);
+                        wrapTextElement.Item1.TextLinesCount = Convert.ToInt32(textBlockHeight / wrapTextElement.Item3.OneLineH);
                         var lPNew = CalculateLp(wrapTextElement.Item1, wrapTextElement.Item3);
 
                         wrapTextElement.Item2.Coord = lPNew;
