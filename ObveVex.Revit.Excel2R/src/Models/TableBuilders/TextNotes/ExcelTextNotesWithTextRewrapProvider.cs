@@ -16,25 +16,21 @@ using ObveVex.ElementExtentions;
 using Ac.Mui;
 using ObveVex.Utilities;
 
-using DV = ObveVex.Common.ValueProviders.Interfaces.IValueProvider<double, double>;
-
-using FST = ObveVex.Common.ValueProviders.Interfaces.IValueProvider<ObveVex.Revit.ExcelReader.Models.FontStyleExcel, double>;
+using ObveVex.Common.ValueProviders.Interfaces;
 
 
 namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 {
-    using DV_ECell_E2RFontRevitSizeInfo = ObveVex.Common.ValueProviders.Interfaces.IValueProvider<System.Tuple<ObveVex.Revit.Excel2R.Models.SheetAnalyzer.ECell, E2RFontRevitSizeInfo>, string>;
-
     public class ExcelTextNotesWithTextRewrapProvider :
      ObveVex.Common.ValueProviders.Interfaces.IValueProvider<TableDrawSettings, List<Element>>
     {
      
         DocumentContainer _docH;
 
-        DV _lenghtConverter;
-        DV _heightConverter;
-        FST _fontPaddingProvider;
-        DV_ECell_E2RFontRevitSizeInfo _textCorectionProvider;
+        IValueProvider<double, double> _lenghtConverter;
+        IValueProvider<double, double> _heightConverter;
+        IValueProvider<FontStyleExcel, double> _fontPaddingProvider;
+        IValueProvider<Tuple<ECell, E2RFontRevitSizeInfo>, string> _textCorectionProvider;
 
 
         /// <summary>
@@ -47,10 +43,10 @@ namespace ObveVex.Revit.Excel2R.Models.TableBuilders.TextNotes
 
         public ExcelTextNotesWithTextRewrapProvider(
             DocumentContainer docH,
-            DV_ECell_E2RFontRevitSizeInfo textCorectionProvider,
-            DV lenghtConverter,
-            DV heightConverter,
-            FST fontPaddingProvider)
+            IValueProvider<Tuple<ECell, E2RFontRevitSizeInfo>, string> textCorectionProvider,
+            IValueProvider<double, double> lenghtConverter,
+            IValueProvider<double, double> heightConverter,
+            IValueProvider<FontStyleExcel, double> fontPaddingProvider)
         {
             _docH= docH;
             _textCorectionProvider= textCorectionProvider;
