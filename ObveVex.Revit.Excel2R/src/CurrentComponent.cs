@@ -65,8 +65,7 @@ namespace ObveVex.Revit.Excel2R
                     var pathImg = Path.Combine(path, imgPath);
                     if (File.Exists(pathImg))
                     {
-                        var imgBit = new Bitmap(pathImg);
-                        mainButton.LargeImage = imgBit;
+                        mainButton.LargeImage = new Bitmap(pathImg);
                     }
                 }
             }
@@ -78,10 +77,10 @@ namespace ObveVex.Revit.Excel2R
             {
                 try
                 {
-                    var imgBit = (Image)mainButton.LargeImage;
+                    var imgBit = mainButton.LargeImage;
                     // AddUpdateImage takes the image by ref, so imgBit may be replaced; the result
                     // is copied into a new Bitmap.
-                    Utilities.ImageUtils.AddUpdateImage(ref imgBit, (Image)Resources.RecommendedUpdate32);
+                    Utilities.ImageUtils.AddUpdateImage(ref imgBit, Resources.RecommendedUpdate32);
                     mainButton.LargeImage = new Bitmap(imgBit);
                 }
                 catch

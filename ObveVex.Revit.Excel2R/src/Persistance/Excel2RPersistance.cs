@@ -38,9 +38,7 @@ namespace ObveVex.Revit.Excel2R.Persistance
             schemaBuilder.AddMapField(TablePersistance_FieldName, typeof(string), typeof(string)).SetDocumentation(TablePersistance_Documentation);
 
             // Build the schema
-            Schema schema = schemaBuilder.Finish();
-
-            return schema;
+            return schemaBuilder.Finish();
         }
 
         /// <summary>
@@ -50,8 +48,7 @@ namespace ObveVex.Revit.Excel2R.Persistance
         {
             try
             {
-                Schema schema = Schema.Lookup(TablePersistance_GUID);
-                return schema;
+                return Schema.Lookup(TablePersistance_GUID);
             }
             catch (Exception)
             {

@@ -73,9 +73,9 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
 
                     // Reference type: Arial with the same nominal size, used as the baseline
                     // height.
-                    Autodesk.Revit.DB.TextNoteType tn1 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = FormArialFontStyleExcel(), GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
+                    Autodesk.Revit.DB.TextNoteType tn1 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = FormArialFontStyleExcel(), GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
                     // Candidate type: the requested font at the same nominal size.
-                    Autodesk.Revit.DB.TextNoteType tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
+                    Autodesk.Revit.DB.TextNoteType tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
 
                     TextNoteOptions options1 = new TextNoteOptions()
                     {
@@ -118,7 +118,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
 
                     // Re-measure with the corrected size, because rendered height need not scale
                     // exactly.
-                    tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
+                    tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
 
                     options2 = new TextNoteOptions()
                     {
@@ -153,8 +153,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
         /// </summary>
         private FontStyleExcel FormArialFontStyleExcel()
         {
-            FontStyleExcel res = new FontStyleExcel("Arial", 10, 10, false, false, false, "000000");
-            return res;
+            return new FontStyleExcel("Arial", 10, 10, false, false, false, "000000");
         }
     }
 }

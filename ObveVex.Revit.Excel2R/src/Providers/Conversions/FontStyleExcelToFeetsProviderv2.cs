@@ -69,8 +69,8 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
                 {
                     View draftingView = _newDraftingViewProvider.Provide(_docH.Doc);
 
-                    Autodesk.Revit.DB.TextNoteType tn1 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = FormArialFontStyleExcel(), GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
-                    Autodesk.Revit.DB.TextNoteType tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
+                    Autodesk.Revit.DB.TextNoteType tn1 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = FormArialFontStyleExcel(), GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
+                    Autodesk.Revit.DB.TextNoteType tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
 
                     TextNoteOptions options1 = new TextNoteOptions()
                     {
@@ -112,7 +112,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
 
                     // Creates a fresh type with the corrected size and measures it again for the
                     // true line height.
-                    tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } }) as Autodesk.Revit.DB.TextNoteType;
+                    tn2 = _newTextNoteTypeProvider.Provide(new E2RFont() { ExcelFontStyle = item, GeneratedName = Guid.NewGuid().ToString().Replace("-", ""), RevitSizeInfo = new E2RFontRevitSizeInfo() { RevitSize = sizeEXcel } });
 
                     options2 = new TextNoteOptions()
                     {
@@ -143,8 +143,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
 
         private FontStyleExcel FormArialFontStyleExcel()
         {
-            FontStyleExcel res = new FontStyleExcel("Arial", 10, 10, false, false, false, "000000");
-            return res;
+            return new FontStyleExcel("Arial", 10, 10, false, false, false, "000000");
         }
     }
 }
