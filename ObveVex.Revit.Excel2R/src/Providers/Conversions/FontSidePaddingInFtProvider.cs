@@ -56,7 +56,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
         public double Provide(double x)
         {
             // This scales widths for text measurement only and is not in model feet.
-            return x * 5.5;
+            return x * ExcelSizeConverter.CoefficientsConstants.ECellWidthPreviewCoef;
         }
     }
 

@@ -62,7 +62,7 @@ namespace ObveVex.Revit.Excel2R.Providers.Conversions
             // visual heights match.
             var indent = CalculateDifferenceInHeightByArial(item);
             // Example: 16 px times 0.75 is 12 pt, which is 1/6 in or 4.233 mm, about 0.01389 ft.
-            double fontSize = ((item.FontSize - indent) * 0.75 / 72.0) * 25.4 / 304.8;
+            double fontSize = ((item.FontSize - indent) * 0.75 / ExcelSizeConverter.CoefficientsConstants.koefDPI) * 25.4 / 304.8;
 
             using (var tr = new SubTransaction(_docH.Doc))
             {
